@@ -10,9 +10,6 @@ using System.Runtime.Serialization.Json;
 using System.Windows;
 using System.Windows.Media.Effects;
 using System.Xml.Serialization;
-using NinjaTrader.Cbi;
-using NinjaTrader.Data;
-using NinjaTrader.Gui.Chart;
 #endregion
 
 #region JBTexts — traduccion del guardian
