@@ -14,7 +14,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using NinjaTrader.NinjaScript.AddOns;
 using NinjaTrader.Gui;
-using NinjaTrader.Gui.Tools;
 using NinjaTrader.Cbi;
 #endregion
 
@@ -68,7 +67,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         }
 
         /// <summary>Sección plegable (elegante): cabecera con flecha, contenido colapsable.</summary>
-        private Border Seccion(string titulo, UIElement contenido, bool abierta)
+        private Border Seccion(string titulo, UIElement contenido, bool abierta = true, bool padReducido = false)
         {
             var acento = new SolidColorBrush(Color.FromRgb(0x38, 0xBD, 0xF8));
             var flecha = new TextBlock { Text = abierta ? "▾" : "▸", FontSize = 15,
@@ -94,7 +93,7 @@ namespace NinjaTrader.NinjaScript.AddOns
             };
             var cont = new Border {
                 Child = contenido, Visibility = abierta ? Visibility.Visible : Visibility.Collapsed,
-                Padding = new Thickness(4, 0, 4, 8)
+                Padding = padReducido ? new Thickness(2, 0, 2, 2) : new Thickness(4, 0, 4, 8)
             };
             var hover = new SolidColorBrush(Color.FromRgb(0x0E, 0x14, 0x20));
             cab.MouseEnter += (s2, e2) => { cab.Background = hover; };
@@ -121,6 +120,111 @@ namespace NinjaTrader.NinjaScript.AddOns
                 BorderBrush = GridLine, BorderThickness = new Thickness(0, 1, 0, 0),
                 Margin = new Thickness(0, 2, 0, 0), Child = dock
             };
+        }
+
+        // ---- Registro: últimas LogMaxLines líneas, del panel (LogLocal) y del AddOn (OnLogLine) ----
+        private Action<string> logHandler;
+        private Action estadoHandler;
+
+        // Línea del propio panel; vale desde cualquier hilo.
+        private void LogLocal(string msg)
+        {
+            AnadirLineaLog(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "  " + msg);
+        }
+
+        private void AnadirLineaLog(string linea)
+        {
+            if (!Dispatcher.CheckAccess()) { Dispatcher.BeginInvoke(new Action(() => AnadirLineaLog(linea))); return; }
+            logLines.Enqueue(linea);
+            while (logLines.Count > LogMaxLines) logLines.Dequeue();
+            if (logBox != null) { logBox.Text = string.Join(Environment.NewLine, logLines); logBox.ScrollToEnd(); }
+        }
+
+        // Mientras la ventana vive sigue el log del AddOn y sus cambios de estado (píldora, botón de
+        // pánico, cinta del tope y estrategias).
+        private void BindLog()
+        {
+            logHandler = AnadirLineaLog;
+            estadoHandler = () => Dispatcher.BeginInvoke(new Action(() =>
+            {
+                try { RefrescarPanicBtn(); RefrescarCintaTope(); RefrescarEstrategias(); if (refrescarResumenAjustes != null) refrescarResumenAjustes(); }
+                catch { }
+            }));
+            addon.OnLogLine += logHandler;
+            addon.OnStateChanged += estadoHandler;
+            RefrescarCintaTope();
+        }
+
+        private void UnbindLog()
+        {
+            if (logHandler != null) addon.OnLogLine -= logHandler;
+            if (estadoHandler != null) addon.OnStateChanged -= estadoHandler;
+            logHandler = null;
+            estadoHandler = null;
+        }
+
+        private void MostrarLeyenda()
+        {
+            MessageBox.Show(this, JBTexts.Lang == "ES" ? LEYENDA_ES : LEYENDA_EN, JBTexts.T("❓ Leyenda"), MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        // Cinta del tope de contratos: solo mientras hay algo bloqueado.
+        private void RefrescarCintaTope()
+        {
+            if (cintaTope == null) return;
+            bool global = addon.TopeContratosAlcanzado;
+            string[] cuentas = addon.CuentasEnTope;
+            if (!global && cuentas.Length == 0) { cintaTope.Visibility = Visibility.Collapsed; return; }
+            string txt = global
+                ? "⛔ " + JBTexts.T("TOPE DE CONTRATOS ALCANZADO") + "\n" + JBTexts.T("No se abre nada hasta que rearmes. Cerrar y reducir siguen funcionando.")
+                : "⛔ " + JBTexts.T("Cuentas sin cupo hoy") + ": " + string.Join(", ", cuentas) + "\n"
+                  + JBTexts.T("Esas cuentas dejan de recibir hasta que rearmes. Las demas siguen operando.");
+            string motivo = addon.TopeContratosMotivo;
+            if (!string.IsNullOrEmpty(motivo)) txt += "\n" + motivo;
+            cintaTopeTxt.Text = txt;
+            cintaTope.Visibility = Visibility.Visible;
+        }
+
+        // Un interruptor por bot: ON replica, OFF bloquea sus entradas nuevas (la aduana).
+        private void RefrescarEstrategias()
+        {
+            if (estrategiasPanel == null) return;
+            estrategiasPanel.Children.Clear();
+            foreach (KeyValuePair<string, bool> kv in addon.GetEstrategias())
+            {
+                string nombre = kv.Key;
+                bool on = kv.Value;
+                Border pill = new Border
+                {
+                    Child = new TextBlock
+                    {
+                        Text = (on ? "● " : "○ ") + nombre + (on ? "" : JBTexts.T("  (bloqueada)")),
+                        FontSize = 13, FontWeight = FontWeights.SemiBold, Foreground = on ? Brushes.White : TextMuted
+                    },
+                    Background = new SolidColorBrush(on ? Color.FromRgb(30, 125, 70) : Color.FromRgb(42, 50, 68)),
+                    BorderBrush = new SolidColorBrush(on ? Color.FromRgb(46, 184, 107) : Color.FromRgb(74, 84, 104)),
+                    BorderThickness = new Thickness(1), CornerRadius = new CornerRadius(12),
+                    Padding = new Thickness(10, 4, 10, 4), Margin = new Thickness(3), Cursor = Cursors.Hand,
+                    ToolTip = JBTexts.T("Clic: abrir/cerrar la aduana de este bot")
+                };
+                pill.MouseLeftButtonUp += (s, e) =>
+                {
+                    BotsReplicatorConfig cfg = addon.Config;
+                    if (cfg == null || cfg.Estrategias == null) return;
+                    bool ahora;
+                    lock (cfg.Estrategias)
+                    {
+                        cfg.Estrategias.TryGetValue(nombre, out ahora);
+                        ahora = !ahora;
+                        cfg.Estrategias[nombre] = ahora;
+                    }
+                    addon.SaveConfig();
+                    LogLocal("Estrategia '" + nombre + "' " + (ahora ? "ON — replica" : "OFF — sus entradas nuevas se cancelan"));
+                    RefrescarEstrategias();
+                    ActualizarPill();
+                };
+                estrategiasPanel.Children.Add(pill);
+            }
         }
 
         private void RefrescarPanicBtn()

@@ -13,7 +13,6 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui;
-using NinjaTrader.Gui.NinjaScript;
 using NinjaTrader.NinjaScript;
 #endregion
 
@@ -708,6 +707,13 @@ catch { }
             save.Click += SaveAndApply_Click;
             DockPanel.SetDock(save, Dock.Left);
             actions.Children.Add(save);
+            // Reset datos: termina la guardia, rearma el tope y re-engancha de cero (ResetDatos).
+            Button reset = new Button { Content = JBTexts.T("🔄 Reset datos"), Padding = new Thickness(12, 6, 12, 6), Margin = new Thickness(0, 0, 8, 0), FontSize = 12 };
+            reset.ToolTip = JBTexts.T("Termina la guardia, rearma el tope y pone a cero la contabilidad del dia. NO toca posiciones ni ordenes.");
+            EstiloBoton(reset, Color.FromRgb(22, 30, 48), Color.FromRgb(14, 20, 32));
+            reset.Click += (s, e) => { addon.ResetDatos(); RefrescarPanicBtn(); RefrescarCintaTope(); };
+            DockPanel.SetDock(reset, Dock.Left);
+            actions.Children.Add(reset);
 
             // A 72×72 button with a corner radius of 36 renders as a full circle.
             panicBtn = new Button { Width = 72, Height = 72, Margin = new Thickness(18, 0, 0, 0), FontSize = 12 };

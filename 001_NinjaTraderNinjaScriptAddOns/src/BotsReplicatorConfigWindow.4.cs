@@ -389,6 +389,139 @@ namespace NinjaTrader.NinjaScript.AddOns
             catch (Exception ex) { LogLocal("UpdateStats ERROR: " + ex.Message); }
         }
 
+        // Columna Bots: elige qué bots copia esa cuenta, TODOS o algunos de los conocidos.
+        private void BotsCell_Click(object sender, RoutedEventArgs e)
+        {
+            BotsAccountRow row = (sender as FrameworkElement)?.DataContext as BotsAccountRow;
+            if (row == null) return;
+            List<string> bots = addon.GetEstrategias().Select(kv => kv.Key).ToList();
+            // Los ya elegidos se ofrecen aunque la config ya no los tenga.
+            if (row.Bots != null)
+                foreach (string b in row.Bots)
+                    if (!bots.Contains(b, StringComparer.OrdinalIgnoreCase)) bots.Add(b);
+            ContextMenu menu = new ContextMenu { PlacementTarget = sender as UIElement, Placement = PlacementMode.Bottom };
+            MenuItem todos = new MenuItem { Header = "TODOS", IsCheckable = true, StaysOpenOnClick = true };
+            menu.Items.Add(todos);
+            List<MenuItem> items = new List<MenuItem>();
+            Action marcar = () =>
+            {
+                todos.IsChecked = row.Bots == null;
+                foreach (MenuItem mi in items)
+                    mi.IsChecked = row.Bots != null && row.Bots.Contains((string)mi.Header, StringComparer.OrdinalIgnoreCase);
+            };
+            todos.Click += (s2, e2) => { row.Bots = null; marcar(); };
+            if (bots.Count > 0) menu.Items.Add(new Separator());
+            foreach (string b in bots)
+            {
+                MenuItem mi = new MenuItem { Header = b, IsCheckable = true, StaysOpenOnClick = true };
+                mi.Click += (s2, e2) =>
+                {
+                    string bot = (string)((MenuItem)s2).Header;
+                    List<string> sel = row.Bots != null ? new List<string>(row.Bots) : new List<string>();
+                    if (sel.RemoveAll(x => string.Equals(x, bot, StringComparison.OrdinalIgnoreCase)) == 0) sel.Add(bot);
+                    row.Bots = sel;   // vacía = TODOS
+                    marcar();
+                };
+                items.Add(mi);
+                menu.Items.Add(mi);
+            }
+            marcar();
+            menu.IsOpen = true;
+        }
+
+        // Guardar y aplicar: nueva config con las filas y las casillas, comprobada, y ApplyConfig.
+        private void SaveAndApply_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                BotsReplicatorConfig viejo = addon.Config ?? BotsReplicatorConfig.Default();
+                if (!usarMinis[0] && !usarMicros[0])
+                {
+                    MessageBox.Show(this, JBTexts.T("No puedes apagar los dos tipos de contrato: no se podria operar nada. Deja al menos uno encendido."),
+                        "TorbeTro", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
+                // Instrumentos: una raíz es conocida si es micro o grande de la lista de contratos.
+                string instrumentos = (instrumentosBox.Text ?? "").Trim();
+                HashSet<string> raices = ElbenoReplicatorBots.ParseInstrumentos(instrumentos);
+                if (raices != null)
+                {
+                    List<string> raras = raices.Where(r => !JBContratos.EsMicro(r) && !JBContratos.EsMicro("M" + r)).ToList();
+                    if (raras.Count > 0 && MessageBox.Show(this, JBTexts.T("Instrumento(s) no reconocido(s): ") + string.Join(", ", raras)
+                            + JBTexts.T("\n¿Seguro que están bien escritos? (ej.: el oro micro es MGC)"),
+                            "TorbeTro", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+                        return;
+                }
+                int topeMinis = LeerEntero(topeMinisBox), topeMicros = LeerEntero(topeMicrosBox);
+                // El tope que falte se rellena con el otro (1 mini = 10 micros) y se escribe en su casilla.
+                if (usarMinis[0] && usarMicros[0])
+                {
+                    if (topeMinis > 0 && topeMicros <= 0)
+                    {
+                        topeMicros = topeMinis * 10;
+                        topeMicrosBox.Text = topeMicros.ToString();
+                        MessageBox.Show(this, string.Format(JBTexts.T("He puesto el tope de MICROS en {0}, que es el equivalente a {1} minis. Cambialo si no es lo que quieres."), topeMicros, topeMinis),
+                            "TorbeTro", MessageBoxButton.OK, MessageBoxImage.Information);
+                    }
+                    else if (topeMicros > 0 && topeMinis <= 0)
+                    {
+                        topeMinis = topeMicros / 10;
+                        if (topeMinis > 0)
+                        {
+                            topeMinisBox.Text = topeMinis.ToString();
+                            MessageBox.Show(this, string.Format(JBTexts.T("He puesto el tope de MINIS en {0}, que es el equivalente a {1} micros. Cambialo si no es lo que quieres."), topeMinis, topeMinis * 10),
+                                "TorbeTro", MessageBoxButton.OK, MessageBoxImage.Information);
+                        }
+                        else
+                            MessageBox.Show(this, string.Format(JBTexts.T("Con {0} micros no sale ni un mini entero, asi que los MINIS quedan bloqueados. Si vas a operar minis, escribe su tope a mano."), topeMicros),
+                                "TorbeTro", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    }
+                }
+                BotsReplicatorConfig nuevo = new BotsReplicatorConfig
+                {
+                    Enabled = replEnabled,
+                    PorteroSinAtm = viejo.PorteroSinAtm,
+                    Instrumentos = instrumentos,
+                    UsarMinis = usarMinis[0],
+                    UsarMicros = usarMicros[0],
+                    MaxPerdidaCuenta = Math.Max(0, LeerNumero(topeBox)),
+                    SlEmergenciaTicks = LeerEntero(slGuardBox),
+                    Idioma = IdiomasDisponibles[Math.Max(0, idiomaCombo.SelectedIndex)].Key,
+                    Licencia = (licenciaBox.Password ?? "").Trim(),
+                    TopeMinis = topeMinis,
+                    TopeMicros = topeMicros
+                };
+                if (viejo.Estrategias != null) lock (viejo.Estrategias) { nuevo.Estrategias = new Dictionary<string, bool>(viejo.Estrategias); }
+                BotsAccountRow master = rows.FirstOrDefault(r => r.IsMaster);
+                // Las cuentas configuradas que ahora no están conectadas (sin fila) se conservan.
+                nuevo.Master = master != null ? master.Name : (rows.Any(r => r.Name == viejo.Master) ? "" : viejo.Master ?? "");
+                foreach (BotsAccountRow r in rows.Where(x => x.IsSlave && !x.IsMaster))
+                    nuevo.Slaves.Add(new BotsSlaveCfg { Name = r.Name, Ratio = r.Ratio, Active = r.IsActive, Bots = r.Bots != null ? new List<string>(r.Bots) : null });
+                foreach (BotsSlaveCfg s in viejo.Slaves ?? new List<BotsSlaveCfg>())
+                    if (!rows.Any(r => r.Name == s.Name) && s.Name != nuevo.Master) nuevo.Slaves.Add(s);
+
+                addon.ApplyConfig(nuevo);
+                LogLocal(string.Format("Guardado y aplicado: master='{0}' esclavas={1} replicacion={2}", nuevo.Master, nuevo.Slaves.Count, nuevo.Enabled ? "ON" : "OFF"));
+                replEnabled = nuevo.Enabled;
+                UpdateReplToggle();
+                RefrescarPanicBtn();
+                RefrescarCintaTope();
+                RefrescarEstrategias();
+                if (refrescarResumenAjustes != null) refrescarResumenAjustes();
+            }
+            catch (Exception ex) { LogLocal("Guardar y aplicar ERROR: " + ex.Message); }
+        }
+
+        // Casillas numéricas: punto o coma decimal; vacío o ilegible = 0 (apagado).
+        private static double LeerNumero(TextBox caja)
+        {
+            double v;
+            return double.TryParse((caja.Text ?? "").Trim().Replace(',', '.'), System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0;
+        }
+
+        private static int LeerEntero(TextBox caja) { return (int)Math.Max(0, Math.Round(LeerNumero(caja))); }
+
         private void Row_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only one row may be master. When a row becomes master, every other row is cleared

@@ -69,6 +69,47 @@ namespace NinjaTrader.NinjaScript.AddOns
 		private const string LEYENDA_EN = "BOTS REPLICATOR LEGEND\n\n● / ■ REPLICATION — master switch. Stopped = nothing replicates (loss-cap and guard protections stay alive).\n\n🟢🟡🟠🔴 STATUS PILL — green: wired and replicating · yellow: wiring or no master · orange: GUARD active after a panic · red: panic or block (check the log, the reason is written there).\n\nMASTER — the account where your bots fire. Only one.\nSLAVE — accounts copying the master. RATIO multiplies size (1 = identical, 2 = double).\n\nSTRATEGIES ROW — every bot that fires is auto-discovered by its signal name and shows up here with its switch. BORN OFF: until you turn it ON nothing replicates (entries are cancelled). Works with ANY bot, yours or purchased — the replicator is brand-agnostic.\n\nBOTS COLUMN (per slave) — each account's dropdown picks WHICH bots that account replicates: ALL or a selection. Example: bot A to accounts 1-2, bot B to account 3.\n\n🛡\uFE0F LOSS CAP PER ACCOUNT — max daily loss (realized + floating) per account. When hit: automatic PANIC, flattens ALL accounts and arms the GUARD. Save & apply re-arms it.\n\n🤖 BOTS ONLY — cancels any manual entry on the bots master on the fly. Always on in this replicator.\n\n⛑\uFE0F EMERGENCY SL — if a position is left without a stop, places a physical server-side stop at that tick distance. 0 = warn only.\n\n🎯 INSTRUMENTS — this replicator only sees orders for those instruments. With non-overlapping filters it can coexist with the manual replicator on the SAME master (e.g. bots=MNQ, manual=MGC).\n\n🛑 PANIC — red button: replication OFF + flatten everything in all accounts. After a panic the GUARD stays on: it blocks bot re-entries until you disable the strategies in NT8 and press END GUARD.\n\n🔄 RESET DATA — clears internal bookkeeping and re-wires from scratch. Does not touch positions.\n";
 
 		// Colores propios (lo heredado de clases base oscuras nos traicionaba)
+		private static readonly Brush TextMain  = Pincel(232, 236, 244);   // texto principal
+		private static readonly Brush TextMuted = Pincel(154, 164, 181);   // texto secundario
+		private static readonly Brush GridLine  = Pincel(42, 51, 72);      // bordes y líneas
+		private static readonly Brush Gold      = Pincel(232, 195, 106);   // oro: cursor, bordes de casillas
+		private static readonly Brush BgWindow  = Pincel(11, 14, 21);      // fondo de la ventana
+		private static readonly Brush BgGrid    = Pincel(14, 20, 32);      // fondo de pistas y cintas
+		private static readonly Brush RowBg     = Pincel(18, 24, 38);      // fondo de tarjetas
+		private static readonly Brush AccentDk  = Pincel(42, 22, 80);      // cabecera de la tabla (morado del pack)
+		private static readonly Brush Ruby      = Pincel(155, 17, 30);     // contorno rubí
+		private static readonly FontFamily UiFont = new FontFamily("Segoe UI");
+		// P&L: verde si es >= 0, rojo si es negativo.
+		private static readonly IValueConverter PnlConv = new ConvPnl();
+
+		internal static Brush Pincel(byte r, byte g, byte b) {
+			var x = new SolidColorBrush(Color.FromRgb(r, g, b));
+			x.Freeze();
+			return x;
+		}
+
+		private sealed class ConvPnl : IValueConverter {
+			private static readonly Brush Verde = Pincel(46, 184, 107), Rojo = Pincel(229, 83, 61);
+			public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
+				double v = 0;
+				try { v = System.Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture); } catch { }
+				return v >= 0 ? Verde : Rojo;
+			}
+			public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) { return Binding.DoNothing; }
+		}
+
+		// Idiomas del panel (los de JBTexts y Bandera), el español primero.
+		private static readonly KeyValuePair<string, string>[] IdiomasDisponibles = {
+			new KeyValuePair<string, string>("ES", "Español"), new KeyValuePair<string, string>("EN", "English"),
+			new KeyValuePair<string, string>("FR", "Français"), new KeyValuePair<string, string>("DE", "Deutsch"),
+			new KeyValuePair<string, string>("IT", "Italiano"), new KeyValuePair<string, string>("PT", "Português"),
+			new KeyValuePair<string, string>("PL", "Polski"), new KeyValuePair<string, string>("SV", "Svenska"),
+			new KeyValuePair<string, string>("RO", "Română"), new KeyValuePair<string, string>("RU", "Русский"),
+			new KeyValuePair<string, string>("ZH", "中文") };
+
+		// Raíces habituales del desplegable de instrumentos.
+		private static readonly string[] InstrumentosConocidos = { "MNQ", "MES", "MYM", "M2K", "MGC", "MCL", "NQ", "ES", "YM", "RTY", "GC", "CL" };
+
 		// --- PALETA DASHBOARD v1.2.0: botones con gradiente (relieve + brillo) ---
 		private static void EstiloBoton(Button b, Color c1, Color c2) {
 			var g = new LinearGradientBrush();
@@ -304,5 +345,22 @@ namespace NinjaTrader.NinjaScript.AddOns
 			est.Setters.Add(new Setter(ToolTipProperty, texto));
 			col.HeaderStyle = est;
         }
+    }
+
+    // Color de la píldora del Rol: MASTER morado, ESCLAVA azul, "—" gris.
+    public class JBRolBrushConverter : IValueConverter
+    {
+        private static readonly Brush Master = BotsReplicatorConfigWindow.Pincel(155, 111, 212),
+            Esclava = BotsReplicatorConfigWindow.Pincel(31, 122, 224), Ninguno = BotsReplicatorConfigWindow.Pincel(58, 66, 88);
+
+        public JBRolBrushConverter() { }
+
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            string rol = value as string;
+            return rol == "MASTER" ? Master : (rol == "ESCLAVA" ? Esclava : Ninguno);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) { return Binding.DoNothing; }
     }
 }

@@ -160,7 +160,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                         // Bots = filtro por BOT (vacío/null = todos los bots).
                         newSlaves.Add(new SlaveBinding {
                             Account=acc, Ratio=s.Ratio, Active=s.Active,
-                            Bots = (s.Bots != null && s.Bots.Count > 0) ? new HashSet<string>(s.Bots, StringComparer.OrdinalIgnoreCase) : null });
+                            Bots = FiltroBots(s) });
                 }
             }
             // Enganche atómico de master y slaves bajo lockObj.
@@ -509,6 +509,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     // A full account stays blocked for the rest of the day. Other accounts carry
                     // on.
                     lock (cuentasEnTope) { cuentasEnTope.Add(acc.Name); }
+                    topeMotivo = string.Format("{0}: {1} ya en {2} ({3}, tope {4})", acc.Name, raizC, usado, JBContratos.Etiqueta(raizC), topeC);
                     try { OnStateChanged?.Invoke(); } catch { }
                     return 0;
                 }
@@ -567,6 +568,337 @@ namespace NinjaTrader.NinjaScript.AddOns
         public string[] CuentasEnTope { get { lock (cuentasEnTope) return cuentasEnTope.ToArray(); } }
         public bool TopeContratosAlcanzado { get { return topeAlcanzado; } }
         public string TopeContratosMotivo  { get { return topeMotivo; } }
+
+        // Contratos ABIERTOS hoy en esa raíz (los cierres no suman), en micros (un mini cuenta 10),
+        // desde el último REARMAR TOPE del día.
+        public int CupoUsadoCuenta(Account acc, string raiz)
+        {
+            if (acc == null || string.IsNullOrEmpty(raiz)) return 0;
+            EnsureCupoDelDia();
+            int abiertos = AbiertosHoy(acc, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10);
+            string k = PosKeyOf(acc.Name, raiz.Trim().ToUpperInvariant());
+            lock (cupoBase)
+            {
+                // Una base de otra secuencia (otro día) ya no vale: se cuenta desde cero.
+                int[] b;
+                if (!cupoBase.TryGetValue(k, out b) || b[0] != rearmeSeq) { b = new[] { rearmeSeq, 0 }; cupoBase[k] = b; }
+                return Math.Max(0, abiertos - b[1]);
+            }
+        }
+
+        // Contratos que hicieron CRECER la posición hoy, instrumento a instrumento y en orden de
+        // ejecución. Ej.: +2, +1, -3, -1 abre 2 + 1 + 1 = 4.
+        private static int AbiertosHoy(Account acc, string raiz)
+        {
+            List<Execution> execs;
+            lock (acc.Executions) { execs = acc.Executions.ToList(); }
+            DateTime hoy = DateTime.Now.Date;
+            int abiertos = 0;
+            foreach (var g in execs.Where(x => x != null && x.Time.Date == hoy && x.Instrument != null
+                    && string.Equals(x.Instrument.MasterInstrument?.Name, raiz.Trim(), StringComparison.OrdinalIgnoreCase))
+                .OrderBy(x => x.Time).GroupBy(x => x.Instrument.FullName))
+            {
+                int pos = 0;
+                foreach (Execution x in g)
+                {
+                    int antes = pos;
+                    pos += x.MarketPosition == MarketPosition.Long ? x.Quantity : -x.Quantity;
+                    if (Math.Abs(pos) > Math.Abs(antes)) abiertos += Math.Abs(pos) - Math.Abs(antes);
+                }
+            }
+            return abiertos;
+        }
+
+        // REARMAR TOPE: vuelve a permitir abrir. El tope sigue puesto; lo abierto hasta ahora deja
+        // de contar, así que el cupo del día vuelve a empezar desde este momento.
+        public void RearmarTopeContratos()
+        {
+            string[] liberadas;
+            lock (cuentasEnTope) { liberadas = cuentasEnTope.ToArray(); cuentasEnTope.Clear(); }
+            topeAlcanzado = false;
+            topeMotivo = null;
+            int seq;
+            List<string> claves;
+            lock (cupoBase) { seq = ++rearmeSeq; claves = cupoBase.Keys.ToList(); }
+            foreach (string k in claves)
+            {
+                int i = k.LastIndexOf('|');
+                string nombre = k.Substring(0, i), raiz = k.Substring(i + 1);
+                Account a;
+                lock (Account.All) { a = Account.All.FirstOrDefault(x => x.Name == nombre); }
+                int abiertos = a != null ? AbiertosHoy(a, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10) : 0;
+                lock (cupoBase) { if (rearmeSeq == seq) cupoBase[k] = new[] { seq, abiertos }; }
+            }
+            Log("🔓 TOPE CONTRATOS REARMADO" + (liberadas.Length > 0 ? " — cuentas liberadas: " + string.Join(", ", liberadas) : "")
+                + ". El tope sigue puesto: el cupo cuenta desde ahora.");
+            OnStateChanged?.Invoke();
+        }
+
+        // Hay algo bloqueado por el tope de contratos: el global o alguna cuenta.
+        private bool HayTopeQueRearmar
+        {
+            get { if (topeAlcanzado) return true; lock (cuentasEnTope) return cuentasEnTope.Count > 0; }
+        }
+
+        // Filtro de bots de una esclava: vacío/null = todos.
+        private static HashSet<string> FiltroBots(BotsSlaveCfg s)
+        {
+            return (s.Bots != null && s.Bots.Count > 0) ? new HashSet<string>(s.Bots, StringComparer.OrdinalIgnoreCase) : null;
+        }
+
+        // ====== Réplica ======
+        // Bot que lanza la orden: su nombre de señal. Null si es un nombre genérico, un cierre o
+        // una orden propia (= no es un bot).
+        private static string NombreDeBot(Order o)
+        {
+            string n = (o.Name ?? "").Trim();
+            if (NombresGenericos.Contains(n) || EsOrdenDeCierre(o) || n.StartsWith(TAG_PREFIX)) return null;
+            return n;
+        }
+
+        private static int Escalar(int qty, double ratio)
+        {
+            if (ratio <= 0) return 0;
+            return Math.Max(1, (int)Math.Round(qty * ratio, MidpointRounding.AwayFromZero));
+        }
+
+        private void OnMasterOrderUpdate(object sender, OrderEventArgs e)
+        {
+            try
+            {
+                Order o = e != null ? e.Order : null;
+                Account master = masterAccount;
+                if (o == null || master == null || !wired) return;
+                // Las órdenes propias (pánico, SL de emergencia) no se replican.
+                if ((o.Name ?? "").StartsWith(TAG_PREFIX)) return;
+                if (!InstrumentoPermitido(o)) return;
+                string key = KeyOf(o);
+                OrderState st = e.OrderState;
+                List<Order> copias;
+                bool nueva;
+                lock (lockObj)
+                {
+                    // Llena y tratada: nada se copia dos veces.
+                    if (finishedMasterFilled.Contains(key)) return;
+                    nueva = !orderMap.TryGetValue(key, out copias);
+                    if (nueva)
+                    {
+                        // Solo se decide sobre una orden viva; una vista ya llena se anota y no se copia.
+                        if (st == OrderState.Filled) finishedMasterFilled.Add(key);
+                        if (!IsActiveState(st)) return;
+                        copias = new List<Order>();
+                        orderMap[key] = copias;
+                    }
+                }
+                if (nueva) { NuevaOrdenMaster(master, o, copias); return; }
+                if (st == OrderState.Filled)
+                {
+                    lock (lockObj) { finishedMasterFilled.Add(key); }
+                    LimpiarSeguimiento(o, copias);
+                }
+                else if (st == OrderState.Cancelled || st == OrderState.Rejected)
+                {
+                    CancelarCopias(copias, "master " + st + " '" + o.Name + "'");
+                    LimpiarSeguimiento(o, copias);
+                }
+                else if (IsActiveState(st)) CambiarCopias(o, copias);
+            }
+            catch (Exception ex) { Log("OnMasterOrderUpdate ERROR: " + ex.Message); }
+        }
+
+        // Primera vez que se ve viva una orden de la master: la aduana decide y, si pasa, se copia.
+        private void NuevaOrdenMaster(Account master, Order o, List<Order> copias)
+        {
+            var cfg = config;
+            string raiz = o.Instrument?.MasterInstrument?.Name ?? "";
+            bool abre = CuantoAbre(master, raiz, o.OrderAction, o.Quantity) > 0;
+            string bot = NombreDeBot(o);
+            if (abre)
+            {
+                // SOLO BOTS (siempre activo): una entrada manual en la master se cancela al vuelo.
+                if (bot == null)
+                {
+                    Log(string.Format("🤖 SOLO BOTS: entrada MANUAL en la master ({0} {1} {2} '{3}') — CANCELADA. Cerrar o reducir a mano si pasa.",
+                        o.OrderAction, o.Quantity, raiz, o.Name));
+                    CancelarEnMaster(master, o);
+                    return;
+                }
+                bool on, nace = false;
+                lock (cfg.Estrategias)
+                {
+                    if (!cfg.Estrategias.TryGetValue(bot, out on)) { cfg.Estrategias[bot] = false; nace = true; }
+                }
+                if (nace)
+                {
+                    Log("🤖 ESTRATEGIA NUEVA '" + bot + "' — NACE EN OFF: ponla ON en la fila de estrategias para replicarla.");
+                    SaveConfig();
+                    OnStateChanged?.Invoke();
+                }
+                if (!on)
+                {
+                    Log(string.Format("🤖 '{0}' esta en OFF — su entrada {1} {2} {3} CANCELADA en la master.", bot, o.OrderAction, o.Quantity, raiz));
+                    CancelarEnMaster(master, o);
+                    return;
+                }
+                // El tope de contratos se mide también en la master: sin cupo allí no se abre nada.
+                int q = LimitarPorTopeContratos(master, o.Instrument, o.OrderAction, o.Quantity, 1.0, "entrada de '" + bot + "' en la master");
+                if (q <= 0)
+                {
+                    bool agotada;
+                    lock (cuentasEnTope) { agotada = cuentasEnTope.Contains(master.Name); }
+                    if (agotada && !topeAlcanzado)
+                    {
+                        topeAlcanzado = true;
+                        Log("⛔ TOPE DE CONTRATOS ALCANZADO en la master " + master.Name + " — no se abre nada hasta REARMAR TOPE. Cerrar y reducir siguen funcionando.");
+                        OnStateChanged?.Invoke();
+                    }
+                    CancelarEnMaster(master, o);
+                    return;
+                }
+                if (q < o.Quantity)
+                {
+                    o.QuantityChanged = q;
+                    try { master.Change(new[] { o }); } catch (Exception ex) { Log("TOPE CONTRATOS: no pude recortar la entrada en la master (" + ex.Message + ")"); }
+                }
+            }
+            Replicar(o, bot, abre, copias);
+        }
+
+        private void CancelarEnMaster(Account master, Order o)
+        {
+            try { master.Cancel(new[] { o }); }
+            catch (Exception ex) { Log("No pude cancelar '" + o.Name + "' en la master: " + ex.Message); }
+        }
+
+        // Copia la orden a cada esclava activa cuyo filtro admite al bot: cantidad por su ratio
+        // (lo que abre pasa por el tope de contratos), mismo instrumento, lado, tipo, precios y
+        // duración, nombre marcado y un OCO propio por esclava para cada grupo OCO de la master.
+        private void Replicar(Order o, string bot, bool abre, List<Order> copias)
+        {
+            var cfg = config;
+            List<SlaveBinding> esclavas;
+            lock (lockObj) { esclavas = slaveBindings.ToList(); }
+            var envios = new List<Order>();
+            foreach (var sb in esclavas)
+            {
+                if (!sb.Active || sb.Account == null) continue;
+                if (bot != null && sb.Bots != null && !sb.Bots.Contains(bot)) continue;
+                // Un cierre (SL/TP) solo va a una esclava sin la entrada replicada si PorteroSinAtm lo pide.
+                if (!abre && (cfg == null || !cfg.PorteroSinAtm))
+                {
+                    int neta;
+                    lock (lockObj) { slaveNetPos.TryGetValue(PosKeyOf(sb.Account.Name, o.Instrument?.FullName), out neta); }
+                    if (neta == 0) continue;
+                }
+                int qty = LimitarPorTopeContratos(sb.Account, o.Instrument, o.OrderAction, Escalar(o.Quantity, sb.Ratio), sb.Ratio,
+                    "copia de '" + (bot ?? o.Name) + "' a " + sb.Account.Name);
+                if (qty <= 0) continue;
+                string oco = "";
+                if (!string.IsNullOrEmpty(o.Oco))
+                    lock (lockObj)
+                    {
+                        string k = o.Oco + "|" + sb.Account.Name;
+                        if (!masterToSlaveOco.TryGetValue(k, out oco)) { oco = TAG_PREFIX + Guid.NewGuid().ToString("N"); masterToSlaveOco[k] = oco; }
+                    }
+                Order c = sb.Account.CreateOrder(o.Instrument, o.OrderAction, o.OrderType, OrderEntry.Automated, o.TimeInForce, qty,
+                    o.LimitPrice, o.StopPrice, oco, TAG_PREFIX + o.Name, NinjaTrader.Core.Globals.MaxDate, null);
+                lock (lockObj) { copias.Add(c); }
+                envios.Add(c);
+            }
+            foreach (Order c in envios)
+            {
+                try
+                {
+                    c.Account.Submit(new[] { c });
+                    Log(string.Format("COPIA {0} -> {1}: {2} {3} {4} {5} '{6}'", KeyOf(o), c.Account.Name, c.OrderAction, c.Quantity,
+                        c.Instrument?.FullName, c.OrderType, o.Name));
+                }
+                catch (Exception ex) { Log("COPIA ERROR en " + c.Account.Name + ": " + ex.Message); }
+            }
+        }
+
+        // La master cambió precio o cantidad: se hace lo mismo en sus copias vivas.
+        private void CambiarCopias(Order o, List<Order> copias)
+        {
+            List<Order> vivas;
+            lock (lockObj) { vivas = copias.Where(c => IsActiveState(c.OrderState)).ToList(); }
+            foreach (Order c in vivas)
+            {
+                SlaveBinding sb;
+                lock (lockObj) { sb = slaveBindings.FirstOrDefault(x => x.Account == c.Account); }
+                double ratio = sb != null ? sb.Ratio : 1.0;
+                int qty = Escalar(o.Quantity, ratio);
+                // Lo que la subida abre de más pasa por el tope de contratos.
+                if (qty > c.Quantity)
+                    qty = c.Quantity + LimitarPorTopeContratos(c.Account, c.Instrument, c.OrderAction, qty - c.Quantity, ratio, "subida de '" + o.Name + "'");
+                if (c.LimitPrice == o.LimitPrice && c.StopPrice == o.StopPrice && c.Quantity == qty) continue;
+                c.LimitPriceChanged = o.LimitPrice;
+                c.StopPriceChanged = o.StopPrice;
+                c.QuantityChanged = qty;
+                try
+                {
+                    c.Account.Change(new[] { c });
+                    Log(string.Format("CAMBIO {0} -> {1}: qty {2} limit {3} stop {4}", KeyOf(o), c.Account.Name, qty, o.LimitPrice, o.StopPrice));
+                }
+                catch (Exception ex) { Log("CAMBIO ERROR en " + c.Account.Name + ": " + ex.Message); }
+            }
+        }
+
+        private void CancelarCopias(List<Order> copias, string motivo)
+        {
+            List<Order> vivas;
+            lock (lockObj) { vivas = copias.Where(c => IsActiveState(c.OrderState)).ToList(); }
+            foreach (var g in vivas.GroupBy(c => c.Account))
+            {
+                try { g.Key.Cancel(g.ToList()); Log("CANCELO " + g.Count() + " copia(s) en " + g.Key.Name + " (" + motivo + ")"); }
+                catch (Exception ex) { Log("CANCELAR copias en " + g.Key.Name + " ERROR: " + ex.Message); }
+            }
+        }
+
+        // Orden master terminada: si sus copias también lo están, se olvida su seguimiento. Nunca
+        // durante la gracia tras enganchar (wiredAt): lo recién enviado aún no muestra su estado.
+        private void LimpiarSeguimiento(Order o, List<Order> copias)
+        {
+            if ((DateTime.Now - wiredAt).TotalSeconds < GRACIA_ENGANCHE_SEG) return;
+            lock (lockObj)
+            {
+                if (copias.Any(c => IsActiveState(c.OrderState) || c.OrderState == OrderState.Initialized)) return;
+                foreach (Order c in copias) countedSlaveQty.Remove(KeyOf(c));
+                orderMap.Remove(KeyOf(o));
+                if (!string.IsNullOrEmpty(o.Oco))
+                    foreach (string k in masterToSlaveOco.Keys.Where(x => x.StartsWith(o.Oco + "|")).ToList()) masterToSlaveOco.Remove(k);
+            }
+        }
+
+        // Ejecuciones de las copias: se suman una sola vez a la posición neta replicada.
+        private void OnSlaveOrderUpdate(object sender, OrderEventArgs e)
+        {
+            try
+            {
+                Order c = e != null ? e.Order : null;
+                if (c == null || c.Account == null || !(c.Name ?? "").StartsWith(TAG_PREFIX)) return;
+                if (e.OrderState == OrderState.Rejected)
+                    Log(string.Format("COPIA RECHAZADA en {0}: {1} {2} {3} '{4}'", c.Account.Name, c.OrderAction, c.Quantity, c.Instrument?.FullName, c.Name));
+                if (e.Filled <= 0 || c.Instrument == null) return;
+                int nuevo;
+                lock (lockObj)
+                {
+                    string k = KeyOf(c);
+                    int contado;
+                    countedSlaveQty.TryGetValue(k, out contado);
+                    nuevo = e.Filled - contado;
+                    if (nuevo <= 0) return;
+                    countedSlaveQty[k] = e.Filled;
+                    string pk = PosKeyOf(c.Account.Name, c.Instrument.FullName);
+                    int neta;
+                    slaveNetPos.TryGetValue(pk, out neta);
+                    bool compra = c.OrderAction == OrderAction.Buy || c.OrderAction == OrderAction.BuyToCover;
+                    slaveNetPos[pk] = neta + (compra ? nuevo : -nuevo);
+                }
+                Log(string.Format("FILL {0}: {1} {2} {3} '{4}'", c.Account.Name, c.OrderAction, nuevo, c.Instrument.FullName, c.Name));
+            }
+            catch (Exception ex) { Log("OnSlaveOrderUpdate ERROR: " + ex.Message); }
+        }
 
         // Cuánto AUMENTA la posición que casa (mismo root, sin salir). Salida o
         // reducción = 0.

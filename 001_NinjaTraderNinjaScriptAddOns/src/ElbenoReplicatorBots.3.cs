@@ -436,6 +436,102 @@ namespace NinjaTrader.NinjaScript.AddOns
             }) { IsBackground = true }.Start();
         }
 
+        // TOPE POR CUENTA (cada 500 ms, también con la replicación parada): la cuenta vigilada cuyo
+        // P&L del día (realizado + flotante) llega a -MaxPerdidaCuenta dispara el PÁNICO una vez.
+        // "Guardar y aplicar" lo rearma; una cuenta que al rearmar ya está pasada se mide desde ahí.
+        private void VigilarTope()
+        {
+            try
+            {
+                var cfg = config;
+                if (cfg == null || cfg.MaxPerdidaCuenta <= 0 || topeDisparado || panicoEnCurso || guardiaActiva) return;
+                foreach (Account acc in CuentasVigiladas())
+                {
+                    double realizado = 0, flotante = 0;
+                    try { realizado = acc.Get(AccountItem.RealizedProfitLoss, Currency.UsDollar); } catch { }
+                    try { flotante = acc.Get(AccountItem.UnrealizedProfitLoss, Currency.UsDollar); } catch { }
+                    double pnl = realizado + flotante, baseline;
+                    lock (topeBaseline)
+                    {
+                        if (!topeBaseline.TryGetValue(acc.Name, out baseline))
+                        {
+                            baseline = pnl <= -cfg.MaxPerdidaCuenta ? pnl : 0;
+                            topeBaseline[acc.Name] = baseline;
+                            if (baseline != 0)
+                                Log(string.Format("TOPE DE PERDIDA: {0} ya esta en {1:0.00} $ al armar (tope -{2:0} $) — mido desde aqui", acc.Name, pnl, cfg.MaxPerdidaCuenta));
+                        }
+                    }
+                    if (pnl - baseline > -cfg.MaxPerdidaCuenta) continue;
+                    topeDisparado = true;
+                    Log(string.Format("🛡️ TOPE DE PERDIDA alcanzado en {0}: realizado {1:0.00} + flotante {2:0.00} = {3:0.00} $ (tope -{4:0} $) — PANICO automatico",
+                        acc.Name, realizado, flotante, pnl, cfg.MaxPerdidaCuenta));
+                    Panico();
+                    return;
+                }
+            }
+            catch (Exception ex) { Log("VigilarTope ERROR: " + ex.Message); }
+        }
+
+        // SL DE EMERGENCIA: una posición de una cuenta vigilada sin stop vivo en su lado de cierre
+        // durante más de GRACIA_SIN_SL_SEG. Con SlEmergenciaTicks > 0 se planta un stop a esa
+        // distancia del precio medio; con 0 solo se avisa, una vez por posición.
+        private void VigilarSinSL()
+        {
+            try
+            {
+                var cfg = config;
+                if (cfg == null || panicoEnCurso || guardiaActiva) return;
+                var vistas = new HashSet<string>();
+                foreach (Account acc in CuentasVigiladas())
+                {
+                    List<Position> poss;
+                    List<Order> ords;
+                    try { poss = acc.Positions?.ToList() ?? new List<Position>(); ords = acc.Orders?.ToList() ?? new List<Order>(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (Position p in poss.Where(x => x != null && x.MarketPosition != MarketPosition.Flat && x.Instrument != null))
+                    {
+                        string k = PosKeyOf(acc.Name, p.Instrument.FullName);
+                        vistas.Add(k);
+                        bool largo = p.MarketPosition == MarketPosition.Long;
+                        bool conStop = ords.Any(o => o != null && IsActiveState(o.OrderState) && o.Instrument?.FullName == p.Instrument.FullName
+                            && (o.OrderType == OrderType.StopMarket || o.OrderType == OrderType.StopLimit)
+                            && (largo ? o.OrderAction == OrderAction.Sell : o.OrderAction == OrderAction.BuyToCover || o.OrderAction == OrderAction.Buy));
+                        DateTime desde;
+                        lock (sinStopDesde)
+                        {
+                            if (conStop) { sinStopDesde.Remove(k); continue; }
+                            if (!sinStopDesde.TryGetValue(k, out desde)) { sinStopDesde[k] = DateTime.Now; continue; }
+                            if ((DateTime.Now - desde).TotalSeconds < GRACIA_SIN_SL_SEG) continue;
+                            sinStopDesde[k] = DateTime.MaxValue;   // tratada: un solo aviso o un solo stop por posición
+                        }
+                        int ticks = cfg.SlEmergenciaTicks;
+                        double tick = p.Instrument.MasterInstrument != null ? p.Instrument.MasterInstrument.TickSize : 0;
+                        if (ticks <= 0 || tick <= 0)
+                        {
+                            Log(string.Format("⛑️ SIN STOP: {0} {1} {2} {3} lleva mas de {4}s sin stop — ponselo (SL de emergencia apagado).",
+                                acc.Name, p.MarketPosition, p.Quantity, p.Instrument.FullName, GRACIA_SIN_SL_SEG));
+                            continue;
+                        }
+                        double precio = Math.Round((largo ? p.AveragePrice - ticks * tick : p.AveragePrice + ticks * tick) / tick) * tick;
+                        OrderAction lado = largo ? OrderAction.Sell : OrderAction.BuyToCover;
+                        try
+                        {
+                            Order sl = acc.CreateOrder(p.Instrument, lado, OrderType.StopMarket, OrderEntry.Automated, TimeInForce.Gtc,
+                                p.Quantity, 0, precio, string.Empty, TAG_PREFIX + "SL_EMERG", NinjaTrader.Core.Globals.MaxDate, null);
+                            acc.Submit(new[] { sl });
+                            Log(string.Format("⛑️ SIN STOP: {0} {1} {2} {3} — SL DE EMERGENCIA {4} {2} @ {5} ({6} ticks del medio {7})",
+                                acc.Name, p.MarketPosition, p.Quantity, p.Instrument.FullName, lado, precio, ticks, p.AveragePrice));
+                        }
+                        catch (Exception ex) { Log("⛑️ SIN STOP: " + acc.Name + " " + p.Instrument.FullName + " — no pude poner el SL de emergencia: " + ex.Message); }
+                    }
+                }
+                // Las posiciones que ya no existen se olvidan: si vuelven, vuelve a contar la gracia.
+                lock (sinStopDesde)
+                    foreach (string k in sinStopDesde.Keys.Where(x => !vistas.Contains(x)).ToList()) sinStopDesde.Remove(k);
+            }
+            catch (Exception ex) { Log("VigilarSinSL ERROR: " + ex.Message); }
+        }
+
         // Filtro de instrumentos (mayo-noche-5, 2026-06-17): parsear una lista
         // separada por comas/espacios ("MES,MNQ" o "MES MNQ") a HashSet normalizado.
         // null/vacio -> null = sin restriccion (todos los instrumentos).

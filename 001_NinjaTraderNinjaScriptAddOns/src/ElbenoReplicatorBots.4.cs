@@ -9,7 +9,6 @@ using System.Threading;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript.AddOns;
-using NinjaTrader.Gui.NinjaScript;
 using System.Text.RegularExpressions;
 #endregion
 

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui;
-using NinjaTrader.Gui.Chart;
-using NinjaTrader.Gui.Tools;
 using NinjaTrader.NinjaScript;
 
 namespace NinjaTrader.NinjaScript.AddOns
@@ -12,6 +10,7 @@ namespace NinjaTrader.NinjaScript.AddOns
     public partial class ElbenoReplicatorBots : AddOnBase
     {
         private sealed partial class au { internal bool MatchesKey(Order o){return ElbenoReplicatorBots.KeyOf(o)==kv.Key;} }
+        private sealed partial class au { public KeyValuePair<string, System.Collections.Generic.List<Order>> kv; public au(){} }
         /// <summary>
         /// True when the order's KeyOf value equals kv.Key; kv must be set before use, since the
         /// default pair holds a null key.

@@ -16,7 +16,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using SharpDX;
 using SharpDX.Direct2D1;
-using NinjaTrader.Data;
 
 namespace NinjaTrader.NinjaScript.AddOns
 {
@@ -24,8 +23,75 @@ namespace NinjaTrader.NinjaScript.AddOns
     {
         private static ElbenoReplicatorBots instance;
         private static StreamWriter logWriter;
+        private static readonly object instanceLock = new object();
+        private static readonly object logFileLock = new object();   // guarda logWriter
+        private readonly object lockObj = new object();              // master, esclavas y seguimiento de la réplica
+        private readonly object panicoLock = new object();
 
         private const string TAG_PREFIX = "JBOTS_";
+
+        // Config propia, junto al "elbeno-replicator.json" del replicador manual (ese solo se lee).
+        private static string ConfigPath { get { return Path.Combine(NinjaTrader.Core.Globals.UserDataDir, "elbeno-replicator-bots.json"); } }
+        private static string LogPath { get { return Path.Combine(NinjaTrader.Core.Globals.UserDataDir, "elbeno-replicator-bots.log"); } }
+        // Id de esta carga: Configure lo escribe en el fichero gen y la ventana lo compara para ver un recompilado.
+        public string GenId { get; } = Guid.NewGuid().ToString("N");
+        // Fin de la evaluación; null = no es una versión de evaluación.
+        private static readonly DateTime? FechaCaducidad = null;
+
+        // Esclava enganchada: cuenta, ratio, activa y qué bots copia (null = todos).
+        private sealed class SlaveBinding
+        {
+            public Account Account;
+            public double Ratio;
+            public bool Active;
+            public HashSet<string> Bots;
+        }
+        private readonly List<SlaveBinding> slaveBindings = new List<SlaveBinding>();
+
+        // ====== Seguimiento de la réplica (bajo lockObj; UnwireMaster lo vacía entero) ======
+        // Orden master (KeyOf) -> sus copias en las esclavas; lista vacía = vista y no copiada.
+        private readonly Dictionary<string, List<Order>> orderMap = new Dictionary<string, List<Order>>();
+        // Órdenes master ya llenas: no se vuelven a tratar.
+        private readonly HashSet<string> finishedMasterFilled = new HashSet<string>();
+        // OCO de la master + "|" + esclava -> OCO propio de esa esclava.
+        private readonly Dictionary<string, string> masterToSlaveOco = new Dictionary<string, string>();
+        // Posición neta replicada por esclava e instrumento (PosKeyOf).
+        private readonly Dictionary<string, int> slaveNetPos = new Dictionary<string, int>();
+        // Copia (KeyOf) -> cantidad llena ya sumada a slaveNetPos.
+        private readonly Dictionary<string, int> countedSlaveQty = new Dictionary<string, int>();
+
+        private DateTime wiredAt = DateTime.MaxValue;
+        private DateTime lastWireAttempt = DateTime.MinValue;
+        private DateTime ultimoChequeoCruzado, ultimoHistorial, ultimoDiaCupoContratos, ultimaValidacionLic, ultimaRecogidaComandos;
+        // Gracia tras enganchar: no se limpia el seguimiento de las órdenes recién enviadas.
+        private const int GRACIA_ENGANCHE_SEG = 10;
+
+        // Topes: P&L de referencia por cuenta del tope de pérdida, cuentas sin cupo de contratos
+        // hoy, base del cupo por cuenta|raíz ({rearmeSeq, contratos}) y motivo del bloqueo.
+        private readonly Dictionary<string, double> topeBaseline = new Dictionary<string, double>();
+        private readonly HashSet<string> cuentasEnTope = new HashSet<string>();
+        private readonly Dictionary<string, int[]> cupoBase = new Dictionary<string, int[]>();
+        private volatile string topeMotivo;
+        // Posición sin stop (PosKeyOf) -> desde cuándo; MaxValue = ya tratada.
+        private readonly Dictionary<string, DateTime> sinStopDesde = new Dictionary<string, DateTime>();
+
+        // Pánico: ciclo de cierre por cuenta|instrumento {cantidad, hora, lado}, cantidad de la
+        // pasada anterior de la guardia, último aplanado por cuenta, último aviso central por tipo.
+        private readonly Dictionary<string, object[]> cicloCierre = new Dictionary<string, object[]>();
+        private readonly Dictionary<string, int> qtyPasadaGuardia = new Dictionary<string, int>();
+        private readonly Dictionary<string, DateTime> ultimoFlattenCuenta = new Dictionary<string, DateTime>();
+        private readonly Dictionary<string, DateTime> ultimoAvisoCentral = new Dictionary<string, DateTime>();
+
+        // Trozos de línea de log que son un AVISO para el bot central.
+        private static readonly string[] TIPOS_AVISO = {
+            "PANICO PULSADO", "PANICO REMOTO", "GUARDIA TERMINADA SIN", "GUARDIA: REENTRADA", "TOPE DE PERDIDA",
+            "TOPE DE CONTRATOS ALCANZADO", "⛔ TOPE CONTRATOS", "BLOQUEADO POR LICENCIA", "LICENCIA CAIDA",
+            "MASTER COMPARTIDA", "CADENA DE REPLICADORES", "REVIGILANCIA", "MASTER DESCONECTADO", "SIN STOP" };
+
+        // Nombres genéricos de orden que no son un bot: cierres, stops, objetivos, entradas y salidas.
+        private static readonly HashSet<string> NombresGenericos = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
+            "", "Cerrar", "Close", "Close position", "Exit", "Salida", "Entry", "Entrada", "Stop", "Stop loss",
+            "StopLoss", "Stop1", "SL", "Target", "Profit target", "ProfitTarget", "Target1", "TP", "Buy", "Sell" };
 
         // ====== Config / estado ======
         private volatile BotsReplicatorConfig config;
@@ -77,6 +143,42 @@ namespace NinjaTrader.NinjaScript.AddOns
         // ====== Logging ======
         public event Action<string> OnLogLine;
         public event Action OnStateChanged;
+
+        // Una línea con hora al fichero de log (logWriter), a la ventana (OnLogLine) y, si es un
+        // aviso, al bot central. Se llama desde temporizadores y hilos del pool: nunca lanza.
+        private void Log(string msg)
+        {
+            string linea = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "  " + msg;
+            try
+            {
+                lock (logFileLock)
+                {
+                    if (logWriter == null)
+                        logWriter = new StreamWriter(new FileStream(LogPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite),
+                            new UTF8Encoding(false)) { AutoFlush = true };
+                    logWriter.WriteLine(linea);
+                }
+            }
+            catch { }
+            try { OnLogLine?.Invoke(linea); } catch { }
+            EmpujarAvisoCentral(msg);
+        }
+
+        // Estados vivos de una orden: todos los que aún no son finales.
+        private static bool IsActiveState(OrderState s)
+        {
+            return s == OrderState.Submitted || s == OrderState.Accepted || s == OrderState.TriggerPending
+                || s == OrderState.Working || s == OrderState.ChangePending || s == OrderState.ChangeSubmitted
+                || s == OrderState.CancelPending || s == OrderState.CancelSubmitted || s == OrderState.PartFilled;
+        }
+
+        // Interruptores de las estrategias (bot -> ON) para la ventana, por nombre.
+        public List<KeyValuePair<string, bool>> GetEstrategias()
+        {
+            var cfg = config;
+            if (cfg == null || cfg.Estrategias == null) return new List<KeyValuePair<string, bool>>();
+            lock (cfg.Estrategias) return cfg.Estrategias.OrderBy(kv => kv.Key, StringComparer.OrdinalIgnoreCase).ToList();
+        }
 
         public static ElbenoReplicatorBots GetInstance()
         {
@@ -449,6 +551,13 @@ namespace NinjaTrader.NinjaScript.AddOns
                 && (oldCfg.Slaves ?? new List<BotsSlaveCfg>()).Select(s => s.Name + "|" + s.Ratio + "|" + s.Active)
                        .SequenceEqual((config.Slaves ?? new List<BotsSlaveCfg>()).Select(s => s.Name + "|" + s.Ratio + "|" + s.Active)))
             {
+                // El filtro de bots de cada esclava también se aplica en caliente.
+                lock (lockObj)
+                    foreach (var sb in slaveBindings)
+                    {
+                        var sc = config.Slaves.FirstOrDefault(x => x.Name == sb.Account.Name);
+                        if (sc != null) sb.Bots = FiltroBots(sc);
+                    }
                 Log(String.Format("Config aplicada EN CALIENTE (tope={0}$, SLemerg={1} ticks) — wiring intacto",
                     config.MaxPerdidaCuenta, config.SlEmergenciaTicks));
                 if (OnStateChanged != null) OnStateChanged();
