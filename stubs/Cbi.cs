@@ -14,14 +14,14 @@ namespace NinjaTrader.Cbi
     public enum AccountItem { CashValue, RealizedProfitLoss, UnrealizedProfitLoss }
     public enum Currency { UsDollar }
     public enum MarketPosition { Flat, Long, Short }
-    public enum OrderAction { Buy, BuyToCover, Sell, SellShort }
-    public enum OrderType { Market, Limit, StopMarket, StopLimit }
+    public enum OrderAction { Buy, BuyToCover, Sell }
+    public enum OrderType { Market, StopMarket, StopLimit }
     public enum OrderEntry { Automated, Manual }
     public enum TimeInForce { Day, Gtc }
     public enum OrderState
     {
         Initialized, Submitted, Accepted, TriggerPending, Working, ChangePending, ChangeSubmitted,
-        CancelPending, CancelSubmitted, Cancelled, Filled, PartFilled, Rejected, Unknown
+        CancelPending, CancelSubmitted, Cancelled, Filled, PartFilled, Rejected
     }
 
     public class MasterInstrument
@@ -44,11 +44,11 @@ namespace NinjaTrader.Cbi
     {
         private static long siguienteId;
 
-        internal Order(Account account, Instrument instrument, OrderAction action, OrderType type, OrderEntry entry,
+        internal Order(Account account, Instrument instrument, OrderAction action, OrderType type,
             TimeInForce tif, int quantity, double limit, double stop, string oco, string name)
         {
             Id = Interlocked.Increment(ref siguienteId);
-            Account = account; Instrument = instrument; OrderAction = action; OrderType = type; OrderEntry = entry;
+            Account = account; Instrument = instrument; OrderAction = action; OrderType = type;
             TimeInForce = tif; Quantity = quantity; LimitPrice = limit; StopPrice = stop; Oco = oco ?? ""; Name = name ?? "";
             QuantityChanged = quantity; LimitPriceChanged = limit; StopPriceChanged = stop;
             OrderState = OrderState.Initialized;
@@ -60,7 +60,6 @@ namespace NinjaTrader.Cbi
         public Instrument Instrument { get; private set; }
         public OrderAction OrderAction { get; private set; }
         public OrderType OrderType { get; private set; }
-        public OrderEntry OrderEntry { get; private set; }
         public TimeInForce TimeInForce { get; private set; }
         public string Oco { get; private set; }
         public OrderState OrderState { get; internal set; }
@@ -68,7 +67,6 @@ namespace NinjaTrader.Cbi
         public double LimitPrice { get; internal set; }
         public double StopPrice { get; internal set; }
         public int Filled { get; internal set; }
-        public double AverageFillPrice { get; internal set; }
         // Valores pedidos para Account.Change.
         public int QuantityChanged { get; set; }
         public double LimitPriceChanged { get; set; }
@@ -82,8 +80,7 @@ namespace NinjaTrader.Cbi
 
     public class Position
     {
-        internal Position(Account account, Instrument instrument) { Account = account; Instrument = instrument; MarketPosition = MarketPosition.Flat; }
-        public Account Account { get; private set; }
+        internal Position(Instrument instrument) { Instrument = instrument; MarketPosition = MarketPosition.Flat; }
         public Instrument Instrument { get; private set; }
         public MarketPosition MarketPosition { get; internal set; }
         public int Quantity { get; internal set; }
@@ -97,7 +94,6 @@ namespace NinjaTrader.Cbi
         // Long = compra, Short = venta.
         public MarketPosition MarketPosition { get; internal set; }
         public int Quantity { get; internal set; }
-        public double Price { get; internal set; }
     }
 
     public class OrderEventArgs : EventArgs
@@ -172,7 +168,7 @@ namespace NinjaTrader.Cbi
             TimeInForce timeInForce, int quantity, double limitPrice, double stopPrice, string oco, string name,
             DateTime gtd, object customOrder)
         {
-            return new Order(this, instrument, action, orderType, orderEntry, timeInForce, quantity, limitPrice, stopPrice, oco, name);
+            return new Order(this, instrument, action, orderType, timeInForce, quantity, limitPrice, stopPrice, oco, name);
         }
 
         public void Submit(IEnumerable<Order> orders)
@@ -235,11 +231,10 @@ namespace NinjaTrader.Cbi
             double precio = o.Instrument.UltimoPrecio;
             bool compra = o.OrderAction == OrderAction.Buy || o.OrderAction == OrderAction.BuyToCover;
             lock (Executions)
-                Executions.Add(new Execution { Instrument = o.Instrument, Time = DateTime.Now, Quantity = o.Quantity, Price = precio,
+                Executions.Add(new Execution { Instrument = o.Instrument, Time = DateTime.Now, Quantity = o.Quantity,
                     MarketPosition = compra ? MarketPosition.Long : MarketPosition.Short });
             MoverPosicion(o.Instrument, compra ? o.Quantity : -o.Quantity, precio);
             o.Filled = o.Quantity;
-            o.AverageFillPrice = precio;
             Mover(o, OrderState.Filled);
             CancelarOco(o);
         }
@@ -250,7 +245,7 @@ namespace NinjaTrader.Cbi
             lock (Positions)
             {
                 p = Positions.FirstOrDefault(x => x.Instrument == instr);
-                if (p == null) { p = new Position(this, instr); Positions.Add(p); }
+                if (p == null) { p = new Position(instr); Positions.Add(p); }
             }
             int antes = p.MarketPosition == MarketPosition.Long ? p.Quantity : (p.MarketPosition == MarketPosition.Short ? -p.Quantity : 0);
             int despues = antes + cantidad;

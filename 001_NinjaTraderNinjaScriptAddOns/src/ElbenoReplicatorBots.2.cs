@@ -292,6 +292,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 // together. After unwiring, no entry may refer to the old master's orders.
                 finishedMasterFilled.Clear();
                 orderMap.Clear();
+                qtyMasterCopiada.Clear();
                 masterToSlaveOco.Clear();
                 slaveNetPos.Clear();
                 countedSlaveQty.Clear();
@@ -438,7 +439,9 @@ namespace NinjaTrader.NinjaScript.AddOns
             bool habiaBloqueadas;
             // The per-account blocks last one calendar day of local time. The first call on a new
             // date releases them.
-            lock (cuentasEnTope) { habiaBloqueadas = cuentasEnTope.Count > 0; cuentasEnTope.Clear(); }
+            lock (cuentasEnTope) { habiaBloqueadas = cuentasEnTope.Count > 0 || topeAlcanzado; cuentasEnTope.Clear(); }
+            topeAlcanzado = false;
+            topeMotivo = null;
             // Bumping rearmeSeq under the cupoBase lock marks a new day for code that reads the
             // sequence.
             lock (cupoBase) { rearmeSeq++; }
@@ -458,21 +461,21 @@ namespace NinjaTrader.NinjaScript.AddOns
                     // When the cap is already reached, or this account is already blocked, exits
                     // and reductions still pass so a position can always be closed. Only the
                     // opening part is refused.
-                    if (CuantoAbre(acc, instr?.MasterInstrument?.Name ?? "", accion, qty) <= 0) return qty;
+                    int abreB = CuantoAbre(acc, instr?.MasterInstrument?.Name ?? "", accion, qty);
+                    if (abreB <= 0) return qty;
                     Log("TOPE CONTRATOS: " + acc.Name + " sin cupo y pendiente de REARMAR - " + quien + " BLOQUEADA. Las demas cuentas siguen.");
-                    return 0;
+                    return qty - abreB;
                 }
                 // With both caps at zero or below, no limit applies.
                 if (cfg == null || (cfg.TopeMicros <= 0 && cfg.TopeMinis <= 0)) return qty;
                 string raiz = instr?.MasterInstrument?.Name ?? "";
-                // Salida o reducción → siempre pasa.
-                if (CuantoAbre(acc, raiz, accion, qty) <= 0) return qty;
+                // Salida o reducción → siempre pasa (también la parte que cierra de un giro).
+                int abre = CuantoAbre(acc, raiz, accion, qty);
+                if (abre <= 0) return qty;
 
                 // Cada instrumento se mide contra SU RAÍZ EXACTA.
                 string raizC = instr?.MasterInstrument?.Name ?? "";
                 int topeC = JBContratos.TopeDe(raizC, cfg.TopeMicros, cfg.TopeMinis);
-                // A root with no cap from TopeDe is not limited.
-                if (topeC <= 0) return qty;
                 bool esta = JBContratos.EsMicro(raizC);
 
                 // Si el tipo está APAGADO en Ajustes no se opera con él.
@@ -481,7 +484,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 {
                     Log("⛔ TOPE CONTRATOS: " + raizC + " es " + JBContratos.Etiqueta(raizC)
                         + " y ese tipo esta APAGADO en Ajustes — " + quien + " BLOQUEADA.");
-                    return 0;
+                    return qty - abre;
                 }
                 // SIN INFERENCIA: cada tipo se mide con SU tope escrito en Ajustes.
                 // Sin tope propio no se deduce nada de otro tipo: se bloquea.
@@ -490,7 +493,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     Log("⛔ TOPE CONTRATOS: " + raizC + " es " + JBContratos.Etiqueta(raizC)
                         + " y no tiene tope propio. No deduzco nada — " + quien + " BLOQUEADA. Escribe el tope de "
                         + JBContratos.Etiqueta(raizC) + " en Ajustes.");
-                    return 0;
+                    return qty - abre;
                 }
 
                 // mini/micro: 1 mini = 10 micros.
@@ -511,14 +514,14 @@ namespace NinjaTrader.NinjaScript.AddOns
                     lock (cuentasEnTope) { cuentasEnTope.Add(acc.Name); }
                     topeMotivo = string.Format("{0}: {1} ya en {2} ({3}, tope {4})", acc.Name, raizC, usado, JBContratos.Etiqueta(raizC), topeC);
                     try { OnStateChanged?.Invoke(); } catch { }
-                    return 0;
+                    return qty - abre;
                 }
-                if (qty > libre) {
+                if (abre > libre) {
                     Log(string.Format(
                         "⚠ TOPE CONTRATOS {0}: {1} recortado {2}→{3} (abierta {4}, tope {5} {6})",
-                        acc.Name, raizC, qty, libre, usado, topeC, JBContratos.Etiqueta(raizC)));
-                    // The quantity is trimmed to the free room instead of being rejected.
-                    return libre;
+                        acc.Name, raizC, qty, qty - abre + libre, usado, topeC, JBContratos.Etiqueta(raizC)));
+                    // The opening part is trimmed to the free room instead of being rejected.
+                    return qty - abre + libre;
                 }
                 return qty;
             } catch (Exception ex) { Log("TOPE CONTRATOS error: " + ex.Message); return qty; }
@@ -587,7 +590,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         }
 
         // Contratos que hicieron CRECER la posición hoy, instrumento a instrumento y en orden de
-        // ejecución. Ej.: +2, +1, -3, -1 abre 2 + 1 + 1 = 4.
+        // ejecución. Ej.: desde plano, +2, +1, -3, -1 abre 2 + 1 + 1 = 4.
         private static int AbiertosHoy(Account acc, string raiz)
         {
             List<Execution> execs;
@@ -598,7 +601,11 @@ namespace NinjaTrader.NinjaScript.AddOns
                     && string.Equals(x.Instrument.MasterInstrument?.Name, raiz.Trim(), StringComparison.OrdinalIgnoreCase))
                 .OrderBy(x => x.Time).GroupBy(x => x.Instrument.FullName))
             {
-                int pos = 0;
+                // Se parte de la posición con la que empezó el día: cerrar lo de ayer no abre nada.
+                Position p;
+                lock (acc.Positions) { p = acc.Positions.FirstOrDefault(x => x != null && x.Instrument?.FullName == g.Key); }
+                int ahora = p == null ? 0 : (p.MarketPosition == MarketPosition.Long ? p.Quantity : (p.MarketPosition == MarketPosition.Short ? -p.Quantity : 0));
+                int pos = ahora - g.Sum(x => x.MarketPosition == MarketPosition.Long ? x.Quantity : -x.Quantity);
                 foreach (Execution x in g)
                 {
                     int antes = pos;
@@ -617,17 +624,22 @@ namespace NinjaTrader.NinjaScript.AddOns
             lock (cuentasEnTope) { liberadas = cuentasEnTope.ToArray(); cuentasEnTope.Clear(); }
             topeAlcanzado = false;
             topeMotivo = null;
-            int seq;
+            EnsureCupoDelDia();
             List<string> claves;
-            lock (cupoBase) { seq = ++rearmeSeq; claves = cupoBase.Keys.ToList(); }
+            lock (cupoBase) { claves = cupoBase.Keys.ToList(); }
+            var bases = new Dictionary<string, int>();
             foreach (string k in claves)
             {
                 int i = k.LastIndexOf('|');
                 string nombre = k.Substring(0, i), raiz = k.Substring(i + 1);
                 Account a;
                 lock (Account.All) { a = Account.All.FirstOrDefault(x => x.Name == nombre); }
-                int abiertos = a != null ? AbiertosHoy(a, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10) : 0;
-                lock (cupoBase) { if (rearmeSeq == seq) cupoBase[k] = new[] { seq, abiertos }; }
+                bases[k] = a != null ? AbiertosHoy(a, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10) : 0;
+            }
+            lock (cupoBase)
+            {
+                rearmeSeq++;
+                foreach (var b in bases) cupoBase[b.Key] = new[] { rearmeSeq, b.Value };
             }
             Log("🔓 TOPE CONTRATOS REARMADO" + (liberadas.Length > 0 ? " — cuentas liberadas: " + string.Join(", ", liberadas) : "")
                 + ". El tope sigue puesto: el cupo cuenta desde ahora.");
@@ -711,8 +723,10 @@ namespace NinjaTrader.NinjaScript.AddOns
         {
             var cfg = config;
             string raiz = o.Instrument?.MasterInstrument?.Name ?? "";
-            bool abre = CuantoAbre(master, raiz, o.OrderAction, o.Quantity) > 0;
+            // Una orden de un grupo OCO es una protección (SL/TP), nunca una entrada.
+            bool abre = string.IsNullOrEmpty(o.Oco) && CuantoAbre(master, raiz, o.OrderAction, o.Quantity) > 0;
             string bot = NombreDeBot(o);
+            int qtyMaster = o.Quantity;
             if (abre)
             {
                 // SOLO BOTS (siempre activo): una entrada manual en la master se cancela al vuelo.
@@ -757,11 +771,12 @@ namespace NinjaTrader.NinjaScript.AddOns
                 }
                 if (q < o.Quantity)
                 {
+                    qtyMaster = q;
                     o.QuantityChanged = q;
                     try { master.Change(new[] { o }); } catch (Exception ex) { Log("TOPE CONTRATOS: no pude recortar la entrada en la master (" + ex.Message + ")"); }
                 }
             }
-            Replicar(o, bot, abre, copias);
+            Replicar(o, bot, abre, qtyMaster, copias);
         }
 
         private void CancelarEnMaster(Account master, Order o)
@@ -773,24 +788,28 @@ namespace NinjaTrader.NinjaScript.AddOns
         // Copia la orden a cada esclava activa cuyo filtro admite al bot: cantidad por su ratio
         // (lo que abre pasa por el tope de contratos), mismo instrumento, lado, tipo, precios y
         // duración, nombre marcado y un OCO propio por esclava para cada grupo OCO de la master.
-        private void Replicar(Order o, string bot, bool abre, List<Order> copias)
+        private void Replicar(Order o, string bot, bool abre, int qtyMaster, List<Order> copias)
         {
             var cfg = config;
             List<SlaveBinding> esclavas;
-            lock (lockObj) { esclavas = slaveBindings.ToList(); }
+            lock (lockObj) { esclavas = slaveBindings.ToList(); qtyMasterCopiada[KeyOf(o)] = qtyMaster; }
+            bool compra = o.OrderAction == OrderAction.Buy || o.OrderAction == OrderAction.BuyToCover;
             var envios = new List<Order>();
             foreach (var sb in esclavas)
             {
                 if (!sb.Active || sb.Account == null) continue;
                 if (bot != null && sb.Bots != null && !sb.Bots.Contains(bot)) continue;
-                // Un cierre (SL/TP) solo va a una esclava sin la entrada replicada si PorteroSinAtm lo pide.
-                if (!abre && (cfg == null || !cfg.PorteroSinAtm))
+                int qty = Escalar(qtyMaster, sb.Ratio), neta = 0;
+                if (!abre)
                 {
-                    int neta;
                     lock (lockObj) { slaveNetPos.TryGetValue(PosKeyOf(sb.Account.Name, o.Instrument?.FullName), out neta); }
-                    if (neta == 0) continue;
+                    // Sin la entrada replicada en esa esclava, un cierre (SL/TP) solo va si PorteroSinAtm
+                    // lo pide y, si es de un bot sin nombre, la esclava copia todos los bots.
+                    if (neta == 0 && (cfg == null || !cfg.PorteroSinAtm || (bot == null && sb.Bots != null))) continue;
+                    // Con ella, no cierra más de lo replicado.
+                    if (neta != 0 && (neta > 0) != compra) qty = Math.Min(qty, Math.Abs(neta));
                 }
-                int qty = LimitarPorTopeContratos(sb.Account, o.Instrument, o.OrderAction, Escalar(o.Quantity, sb.Ratio), sb.Ratio,
+                qty = LimitarPorTopeContratos(sb.Account, o.Instrument, o.OrderAction, qty, sb.Ratio,
                     "copia de '" + (bot ?? o.Name) + "' a " + sb.Account.Name);
                 if (qty <= 0) continue;
                 string oco = "";
@@ -817,20 +836,30 @@ namespace NinjaTrader.NinjaScript.AddOns
             }
         }
 
-        // La master cambió precio o cantidad: se hace lo mismo en sus copias vivas.
+        // La master cambió precio o cantidad: se hace lo mismo en sus copias vivas. La cantidad de
+        // cada copia se mueve lo mismo que la de la master (por su ratio), así un recorte del tope
+        // o de la posición replicada se mantiene.
         private void CambiarCopias(Order o, List<Order> copias)
         {
             List<Order> vivas;
-            lock (lockObj) { vivas = copias.Where(c => IsActiveState(c.OrderState)).ToList(); }
+            int antes;
+            string key = KeyOf(o);
+            lock (lockObj)
+            {
+                vivas = copias.Where(c => IsActiveState(c.OrderState)).ToList();
+                if (!qtyMasterCopiada.TryGetValue(key, out antes)) antes = o.Quantity;
+                qtyMasterCopiada[key] = o.Quantity;
+            }
             foreach (Order c in vivas)
             {
                 SlaveBinding sb;
                 lock (lockObj) { sb = slaveBindings.FirstOrDefault(x => x.Account == c.Account); }
                 double ratio = sb != null ? sb.Ratio : 1.0;
-                int qty = Escalar(o.Quantity, ratio);
+                int delta = Escalar(o.Quantity, ratio) - Escalar(antes, ratio);
                 // Lo que la subida abre de más pasa por el tope de contratos.
-                if (qty > c.Quantity)
-                    qty = c.Quantity + LimitarPorTopeContratos(c.Account, c.Instrument, c.OrderAction, qty - c.Quantity, ratio, "subida de '" + o.Name + "'");
+                if (delta > 0)
+                    delta = LimitarPorTopeContratos(c.Account, c.Instrument, c.OrderAction, delta, ratio, "subida de '" + o.Name + "'");
+                int qty = Math.Max(1, c.Quantity + delta);
                 if (c.LimitPrice == o.LimitPrice && c.StopPrice == o.StopPrice && c.Quantity == qty) continue;
                 c.LimitPriceChanged = o.LimitPrice;
                 c.StopPriceChanged = o.StopPrice;
@@ -838,7 +867,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 try
                 {
                     c.Account.Change(new[] { c });
-                    Log(string.Format("CAMBIO {0} -> {1}: qty {2} limit {3} stop {4}", KeyOf(o), c.Account.Name, qty, o.LimitPrice, o.StopPrice));
+                    Log(string.Format("CAMBIO {0} -> {1}: qty {2} limit {3} stop {4}", key, c.Account.Name, qty, o.LimitPrice, o.StopPrice));
                 }
                 catch (Exception ex) { Log("CAMBIO ERROR en " + c.Account.Name + ": " + ex.Message); }
             }
@@ -865,6 +894,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 if (copias.Any(c => IsActiveState(c.OrderState) || c.OrderState == OrderState.Initialized)) return;
                 foreach (Order c in copias) countedSlaveQty.Remove(KeyOf(c));
                 orderMap.Remove(KeyOf(o));
+                qtyMasterCopiada.Remove(KeyOf(o));
                 if (!string.IsNullOrEmpty(o.Oco))
                     foreach (string k in masterToSlaveOco.Keys.Where(x => x.StartsWith(o.Oco + "|")).ToList()) masterToSlaveOco.Remove(k);
             }

@@ -502,12 +502,14 @@ namespace NinjaTrader.NinjaScript.AddOns
                             if (conStop) { sinStopDesde.Remove(k); continue; }
                             if (!sinStopDesde.TryGetValue(k, out desde)) { sinStopDesde[k] = DateTime.Now; continue; }
                             if ((DateTime.Now - desde).TotalSeconds < GRACIA_SIN_SL_SEG) continue;
-                            sinStopDesde[k] = DateTime.MaxValue;   // tratada: un solo aviso o un solo stop por posición
+                            // Con stop se vuelve a mirar tras otra gracia (por si lo rechazan); el aviso, una vez.
+                            sinStopDesde[k] = DateTime.Now;
                         }
                         int ticks = cfg.SlEmergenciaTicks;
                         double tick = p.Instrument.MasterInstrument != null ? p.Instrument.MasterInstrument.TickSize : 0;
                         if (ticks <= 0 || tick <= 0)
                         {
+                            lock (sinStopDesde) { sinStopDesde[k] = DateTime.MaxValue; }
                             Log(string.Format("⛑️ SIN STOP: {0} {1} {2} {3} lleva mas de {4}s sin stop — ponselo (SL de emergencia apagado).",
                                 acc.Name, p.MarketPosition, p.Quantity, p.Instrument.FullName, GRACIA_SIN_SL_SEG));
                             continue;

@@ -57,6 +57,8 @@ namespace NinjaTrader.NinjaScript.AddOns
         private readonly Dictionary<string, string> masterToSlaveOco = new Dictionary<string, string>();
         // Posición neta replicada por esclava e instrumento (PosKeyOf).
         private readonly Dictionary<string, int> slaveNetPos = new Dictionary<string, int>();
+        // Orden master (KeyOf) -> cantidad de la master de la que salen sus copias.
+        private readonly Dictionary<string, int> qtyMasterCopiada = new Dictionary<string, int>();
         // Copia (KeyOf) -> cantidad llena ya sumada a slaveNetPos.
         private readonly Dictionary<string, int> countedSlaveQty = new Dictionary<string, int>();
 
@@ -72,7 +74,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         private readonly HashSet<string> cuentasEnTope = new HashSet<string>();
         private readonly Dictionary<string, int[]> cupoBase = new Dictionary<string, int[]>();
         private volatile string topeMotivo;
-        // Posición sin stop (PosKeyOf) -> desde cuándo; MaxValue = ya tratada.
+        // Posición sin stop (PosKeyOf) -> desde cuándo; MaxValue = ya avisada.
         private readonly Dictionary<string, DateTime> sinStopDesde = new Dictionary<string, DateTime>();
 
         // Pánico: ciclo de cierre por cuenta|instrumento {cantidad, hora, lado}, cantidad de la
@@ -507,7 +509,9 @@ namespace NinjaTrader.NinjaScript.AddOns
             try
             {
                 var ser = new System.Web.Script.Serialization.JavaScriptSerializer();
-                string json = ser.Serialize(config);
+                string json;
+                // Estrategias cambia desde los hilos de órdenes y desde la ventana.
+                lock (config.Estrategias) { json = ser.Serialize(config); }
                 string tmp = ConfigPath + ".tmp";
                 // Writing to a temp file and then moving it means a crash mid-write cannot leave a
                 // truncated config. UTF-8 without a BOM keeps the file plain JSON.
