@@ -13,8 +13,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using NinjaTrader.NinjaScript.AddOns;
-using NinjaTrader.Gui;
-using NinjaTrader.Cbi;
 #endregion
 
 namespace NinjaTrader.NinjaScript.AddOns

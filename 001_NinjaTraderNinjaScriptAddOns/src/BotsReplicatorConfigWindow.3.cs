@@ -11,9 +11,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Shapes;
 using System.Windows.Threading;
-using NinjaTrader.Cbi;
-using NinjaTrader.Gui;
-using NinjaTrader.NinjaScript;
 #endregion
 
 namespace NinjaTrader.NinjaScript.AddOns

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Threading;
 using NinjaTrader.Cbi;
-using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript;
 using NinjaTrader.Core;
 #endregion

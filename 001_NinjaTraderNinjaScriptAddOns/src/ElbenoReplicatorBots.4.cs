@@ -7,7 +7,6 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using NinjaTrader.Cbi;
-using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript.AddOns;
 using System.Text.RegularExpressions;
 #endregion

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using NinjaTrader.Cbi;
-using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript;
 
 namespace NinjaTrader.NinjaScript.AddOns
