@@ -44,11 +44,11 @@ namespace NinjaTrader.Cbi
     {
         private static long siguienteId;
 
-        internal Order(Account account, Instrument instrument, OrderAction action, OrderType type,
+        internal Order(Account account, Instrument instrument, OrderAction action, OrderType type, OrderEntry entry,
             TimeInForce tif, int quantity, double limit, double stop, string oco, string name)
         {
             Id = Interlocked.Increment(ref siguienteId);
-            Account = account; Instrument = instrument; OrderAction = action; OrderType = type;
+            Account = account; Instrument = instrument; OrderAction = action; OrderType = type; OrderEntry = entry;
             TimeInForce = tif; Quantity = quantity; LimitPrice = limit; StopPrice = stop; Oco = oco ?? ""; Name = name ?? "";
             QuantityChanged = quantity; LimitPriceChanged = limit; StopPriceChanged = stop;
             OrderState = OrderState.Initialized;
@@ -60,6 +60,7 @@ namespace NinjaTrader.Cbi
         public Instrument Instrument { get; private set; }
         public OrderAction OrderAction { get; private set; }
         public OrderType OrderType { get; private set; }
+        public OrderEntry OrderEntry { get; private set; }
         public TimeInForce TimeInForce { get; private set; }
         public string Oco { get; private set; }
         public OrderState OrderState { get; internal set; }
@@ -168,7 +169,7 @@ namespace NinjaTrader.Cbi
             TimeInForce timeInForce, int quantity, double limitPrice, double stopPrice, string oco, string name,
             DateTime gtd, object customOrder)
         {
-            return new Order(this, instrument, action, orderType, timeInForce, quantity, limitPrice, stopPrice, oco, name);
+            return new Order(this, instrument, action, orderType, orderEntry, timeInForce, quantity, limitPrice, stopPrice, oco, name);
         }
 
         public void Submit(IEnumerable<Order> orders)
