@@ -578,7 +578,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         {
             if (acc == null || string.IsNullOrEmpty(raiz)) return 0;
             EnsureCupoDelDia();
-            int abiertos = AbiertosHoy(acc, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10);
+            int abiertos = AbiertosHoy(acc, raiz);
             string k = PosKeyOf(acc.Name, raiz.Trim().ToUpperInvariant());
             lock (cupoBase)
             {
@@ -590,7 +590,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         }
 
         // Contratos que hicieron CRECER la posición hoy, instrumento a instrumento y en orden de
-        // ejecución. Ej.: desde plano, +2, +1, -3, -1 abre 2 + 1 + 1 = 4.
+        // ejecución, en micros (un mini cuenta 10). Ej.: desde plano, +2, +1, -3, -1 abre 2 + 1 + 1 = 4.
         private static int AbiertosHoy(Account acc, string raiz)
         {
             List<Execution> execs;
@@ -613,7 +613,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     if (Math.Abs(pos) > Math.Abs(antes)) abiertos += Math.Abs(pos) - Math.Abs(antes);
                 }
             }
-            return abiertos;
+            return abiertos * (JBContratos.EsMicro(raiz) ? 1 : 10);
         }
 
         // REARMAR TOPE: vuelve a permitir abrir. El tope sigue puesto; lo abierto hasta ahora deja
@@ -634,7 +634,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 string nombre = k.Substring(0, i), raiz = k.Substring(i + 1);
                 Account a;
                 lock (Account.All) { a = Account.All.FirstOrDefault(x => x.Name == nombre); }
-                bases[k] = a != null ? AbiertosHoy(a, raiz) * (JBContratos.EsMicro(raiz) ? 1 : 10) : 0;
+                bases[k] = a != null ? AbiertosHoy(a, raiz) : 0;
             }
             lock (cupoBase)
             {
