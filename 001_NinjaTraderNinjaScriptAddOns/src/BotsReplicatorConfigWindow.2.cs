@@ -145,7 +145,12 @@ namespace NinjaTrader.NinjaScript.AddOns
             logHandler = AnadirLineaLog;
             estadoHandler = () => Dispatcher.BeginInvoke(new Action(() =>
             {
-                try { RefrescarPanicBtn(); RefrescarCintaTope(); RefrescarEstrategias(); if (refrescarResumenAjustes != null) refrescarResumenAjustes(); }
+                try
+                {
+                    // Un pánico del propio AddOn (tope de pérdida, remoto) apaga la réplica: el interruptor también.
+                    if (addon.IsGuardiaActiva && replEnabled) { replEnabled = false; UpdateReplToggle(); }
+                    RefrescarPanicBtn(); RefrescarCintaTope(); RefrescarEstrategias(); if (refrescarResumenAjustes != null) refrescarResumenAjustes();
+                }
                 catch { }
             }));
             addon.OnLogLine += logHandler;

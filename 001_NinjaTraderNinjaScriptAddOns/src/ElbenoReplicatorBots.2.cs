@@ -627,6 +627,14 @@ namespace NinjaTrader.NinjaScript.AddOns
             EnsureCupoDelDia();
             List<string> claves;
             lock (cupoBase) { claves = cupoBase.Keys.ToList(); }
+            // También cada raíz que cada cuenta vigilada abrió hoy, aunque aún no se haya medido.
+            foreach (Account a in CuentasVigiladas())
+            {
+                List<Execution> execs;
+                lock (a.Executions) { execs = a.Executions.ToList(); }
+                claves.AddRange(execs.Where(x => x != null && x.Time.Date == DateTime.Now.Date && x.Instrument?.MasterInstrument != null)
+                    .Select(x => PosKeyOf(a.Name, x.Instrument.MasterInstrument.Name.Trim().ToUpperInvariant())));
+            }
             var bases = new Dictionary<string, int>();
             foreach (string k in claves)
             {
@@ -785,12 +793,12 @@ namespace NinjaTrader.NinjaScript.AddOns
             catch (Exception ex) { Log("No pude cancelar '" + o.Name + "' en la master: " + ex.Message); }
         }
 
-        // Copia la orden a cada esclava activa cuyo filtro admite al bot: cantidad por su ratio
-        // (lo que abre pasa por el tope de contratos), mismo instrumento, lado, tipo, precios y
-        // duración, nombre marcado y un OCO propio por esclava para cada grupo OCO de la master.
+        // Copia la orden a cada esclava activa cuyo filtro admite al bot (un cierre, a cada esclava
+        // con esa posición replicada): cantidad por su ratio (lo que abre pasa por el tope de
+        // contratos), mismo instrumento, lado, tipo, precios y duración, nombre marcado y un OCO
+        // propio por esclava para cada grupo OCO de la master.
         private void Replicar(Order o, string bot, bool abre, int qtyMaster, List<Order> copias)
         {
-            var cfg = config;
             List<SlaveBinding> esclavas;
             lock (lockObj) { esclavas = slaveBindings.ToList(); qtyMasterCopiada[KeyOf(o)] = qtyMaster; }
             bool compra = o.OrderAction == OrderAction.Buy || o.OrderAction == OrderAction.BuyToCover;
@@ -798,19 +806,30 @@ namespace NinjaTrader.NinjaScript.AddOns
             foreach (var sb in esclavas)
             {
                 if (!sb.Active || sb.Account == null) continue;
-                if (bot != null && sb.Bots != null && !sb.Bots.Contains(bot)) continue;
+                if (abre && bot != null && sb.Bots != null && !sb.Bots.Contains(bot)) continue;
                 int qty = Escalar(qtyMaster, sb.Ratio), neta = 0;
-                if (!abre)
+                if (abre)
+                    qty = LimitarPorTopeContratos(sb.Account, o.Instrument, o.OrderAction, qty, sb.Ratio,
+                        "copia de '" + (bot ?? o.Name) + "' a " + sb.Account.Name);
+                else
                 {
+                    // Un cierre (cierre, reducción, SL/TP), se llame como se llame, va a la esclava que tiene
+                    // esa posición por la réplica y nunca cierra más de lo que tiene en el otro lado: no abre
+                    // ni gira. Para un SL/TP cuentan como tenidas sus entradas replicadas aún vivas.
                     lock (lockObj) { slaveNetPos.TryGetValue(PosKeyOf(sb.Account.Name, o.Instrument?.FullName), out neta); }
-                    // Sin la entrada replicada en esa esclava, un cierre (SL/TP) solo va si PorteroSinAtm
-                    // lo pide y, si es de un bot sin nombre, la esclava copia todos los bots.
-                    if (neta == 0 && (cfg == null || !cfg.PorteroSinAtm || (bot == null && sb.Bots != null))) continue;
-                    // Con ella, no cierra más de lo replicado.
-                    if (neta != 0 && (neta > 0) != compra) qty = Math.Min(qty, Math.Abs(neta));
+                    int entradas = 0, tiene = 0;
+                    List<Order> ords;
+                    lock (sb.Account.Orders) { ords = sb.Account.Orders.ToList(); }
+                    foreach (Order e in ords.Where(x => x != null && IsActiveState(x.OrderState) && string.IsNullOrEmpty(x.Oco)
+                            && (x.Name ?? "").StartsWith(TAG_PREFIX) && x.Instrument?.FullName == o.Instrument?.FullName))
+                        if ((e.OrderAction == OrderAction.Buy || e.OrderAction == OrderAction.BuyToCover) != compra) entradas += e.Quantity - e.Filled;
+                    Position p;
+                    lock (sb.Account.Positions) { p = sb.Account.Positions.FirstOrDefault(x => x != null && x.Instrument?.FullName == o.Instrument?.FullName); }
+                    if (p != null && p.MarketPosition == (compra ? MarketPosition.Short : MarketPosition.Long)) tiene = p.Quantity;
+                    if (neta == 0 && entradas == 0) continue;
+                    if (o.OrderType != OrderType.Market) tiene += entradas;
+                    qty = Math.Min(qty, tiene);
                 }
-                qty = LimitarPorTopeContratos(sb.Account, o.Instrument, o.OrderAction, qty, sb.Ratio,
-                    "copia de '" + (bot ?? o.Name) + "' a " + sb.Account.Name);
                 if (qty <= 0) continue;
                 string oco = "";
                 if (!string.IsNullOrEmpty(o.Oco))

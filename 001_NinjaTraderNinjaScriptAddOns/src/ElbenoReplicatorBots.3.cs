@@ -499,7 +499,9 @@ namespace NinjaTrader.NinjaScript.AddOns
                         lock (sinStopDesde)
                         {
                             if (conStop) { sinStopDesde.Remove(k); continue; }
-                            if (!sinStopDesde.TryGetValue(k, out desde)) { sinStopDesde[k] = DateTime.Now; continue; }
+                            // Una ya avisada (MaxValue) vuelve a contar la gracia en cuanto hay ticks de SL.
+                            if (!sinStopDesde.TryGetValue(k, out desde) || (desde == DateTime.MaxValue && cfg.SlEmergenciaTicks > 0))
+                            { sinStopDesde[k] = DateTime.Now; continue; }
                             if ((DateTime.Now - desde).TotalSeconds < GRACIA_SIN_SL_SEG) continue;
                             // Con stop se vuelve a mirar tras otra gracia (por si lo rechazan); el aviso, una vez.
                             sinStopDesde[k] = DateTime.Now;

@@ -93,7 +93,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         // Nombres genéricos de orden que no son un bot: cierres, stops, objetivos, entradas y salidas.
         private static readonly HashSet<string> NombresGenericos = new HashSet<string>(StringComparer.OrdinalIgnoreCase) {
             "", "Cerrar", "Close", "Close position", "Exit", "Salida", "Entry", "Entrada", "Stop", "Stop loss",
-            "StopLoss", "Stop1", "SL", "Target", "Profit target", "ProfitTarget", "Target1", "TP", "Buy", "Sell" };
+            "StopLoss", "Stop1", "SL", "Target", "Profit target", "ProfitTarget", "Target1", "TP", "Buy", "Sell", "Sell short", "Buy to cover" };
 
         // ====== Config / estado ======
         private volatile BotsReplicatorConfig config;
