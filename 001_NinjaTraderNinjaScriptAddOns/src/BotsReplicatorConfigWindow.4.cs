@@ -98,9 +98,9 @@ namespace NinjaTrader.NinjaScript.AddOns
                         // Example: 0, 50, 20, 60, 10 gives max(30, 50) = 50.
                         double desdePico = maxV - v; if (desdePico > rachaNeg) rachaNeg = desdePico;
                     }
-                    ponKpi(JBTexts.T("P&L ahora"), ult.ToString("+#,##0.00 $;-#,##0.00 $;0,00 $"), colorPnl(ult));
-                    ponKpi(JBTexts.T("Mejor momento"), mejor.ToString("+#,##0.00 $;-#,##0.00 $;0,00 $"), colorPnl(mejor));
-                    ponKpi(JBTexts.T("Peor momento"), peor.ToString("+#,##0.00 $;-#,##0.00 $;0,00 $"), colorPnl(peor));
+                    ponKpi(JBTexts.T("P&L ahora"), ult.ToString("+#,##0.00 $;-#,##0.00 $;0.00 $"), colorPnl(ult));
+                    ponKpi(JBTexts.T("Mejor momento"), mejor.ToString("+#,##0.00 $;-#,##0.00 $;0.00 $"), colorPnl(mejor));
+                    ponKpi(JBTexts.T("Peor momento"), peor.ToString("+#,##0.00 $;-#,##0.00 $;0.00 $"), colorPnl(peor));
                     ponKpi(JBTexts.T("Racha máx. en contra"), "-" + rachaNeg.ToString("#,##0.00 $"), new SolidColorBrush(Color.FromRgb(255, 107, 102)));
                     ponKpi(JBTexts.T("Saldo cuenta"), fila.AccountTotal.ToString("$#,##0.00;-$#,##0.00"), TextMain);
                     ponKpi(JBTexts.T("Operaciones hoy"), fila.DayOps.ToString(), TextMain);

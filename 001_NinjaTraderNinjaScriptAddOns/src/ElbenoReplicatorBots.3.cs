@@ -132,7 +132,7 @@ namespace NinjaTrader.NinjaScript.AddOns
 
             // 2.5) Candado inter-replicador (go-live 2026-06-03, B1+B2):
             //      ambos replicadores instalados son el MISMO binario => comparten
-            //      GetType().Name. El candado en disco decide quien APLANA y quien
+            //      GetType().Name; el candado lleva el GenId de esta carga. Decide quien APLANA y quien
             //      solo VIGILA, evitando doble panico, doble contador y Flatten
             //      recibido por dos conexiones NT8 a la vez (perdido silencioso).
             bool soyAplanador = true;
@@ -151,7 +151,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     using (System.IO.FileStream fs = new System.IO.FileStream(
                         lockPath, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
                     using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fs))
-                        sw.Write(GetType().Name);
+                        sw.Write(GenId);
                     soyAplanador = true;   // candado nuevo: soy el aplanador
                 }
                 catch (System.IO.IOException)
@@ -159,7 +159,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     // candado existente: ¿es mio de un panico anterior (reentrada)?
                     try
                     {
-                        soyAplanador = (System.IO.File.ReadAllText(lockPath).Trim() == GetType().Name);
+                        soyAplanador = (System.IO.File.ReadAllText(lockPath).Trim() == GenId);
                     }
                     catch { soyAplanador = false; }
                 }
@@ -291,7 +291,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                                     using (System.IO.FileStream fsP = new System.IO.FileStream(
                                         lockPathP, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
                                     using (System.IO.StreamWriter swP = new System.IO.StreamWriter(fsP))
-                                        swP.Write(GetType().Name);
+                                        swP.Write(GenId);
                                     soyAplanador = true;
                                     Log("PANICO: el aplanador anterior desaparecio sin plano confirmado — ME PROMOCIONO a aplanador y termino el trabajo.");
                                 }

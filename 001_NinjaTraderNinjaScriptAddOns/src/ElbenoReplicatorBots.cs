@@ -252,7 +252,8 @@ namespace NinjaTrader.NinjaScript.AddOns
 
                 Log("Configure: addon cargado");
 
-                // Timer del addon: tick cada 500 ms tras 5 s de arranque.
+                // Timer del addon: tick cada 500 ms tras 5 s de arranque; el de un Configure anterior se para.
+                topeTimer?.Dispose();
                 topeTimer = new System.Threading.Timer(_ => { VigilarTope(); VigilarSinSL(); ChequeoCruzado(); RecogerComandosCentral(); MuestrearHistorial(); }, null, 5000, 500);
 
                 TryWireAccounts();
