@@ -41,7 +41,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         public double PnlFloating { get { return pnlFloating; } set { if (pnlFloating != value) { pnlFloating = value; OnPropertyChanged("PnlFloating"); } } }
         public double AccountTotal { get { return accountTotal; } set { if (accountTotal != value) { accountTotal = value; OnPropertyChanged("AccountTotal"); } } }
 
-        // ===== 3.1 Master / Esclava =====
+        // ===== Master / Esclava =====
         // La UI usa SIEMPRE el setter; el interno IsMasterSilent evita bucle
         // al propagar por código (exclusividad sin recursión).
         public bool IsMaster
@@ -72,7 +72,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         /// </summary>
         public void IsMasterSilent(bool v) { if (isMaster != v) { isMaster = v; OnPropertyChanged("IsMaster"); } }
 
-        // ===== 7.5c SPARKLINE: histórico real de la curva de PnL =====
+        // ===== SPARKLINE: histórico real de la curva de PnL =====
         public readonly List<KeyValuePair<DateTime, double>> Historial =
             new List<KeyValuePair<DateTime, double>>();
         private System.Windows.Media.PointCollection sparkPoints = new System.Windows.Media.PointCollection();

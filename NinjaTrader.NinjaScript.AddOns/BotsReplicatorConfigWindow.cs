@@ -22,7 +22,7 @@ namespace NinjaTrader.NinjaScript.AddOns
 {
     public partial class BotsReplicatorConfigWindow : Window
     {
-		// ---- Actualización automática (TORBETRO-APP/09-ACTUALIZACIONES.md) ----
+		// ---- Actualización automática ----
 		// Se comprueba el servidor; si hay versión nueva sale una barra con
 		// "Actualizar ahora", que pregunta, se baja el zip y reinstala.
 		private const string MI_VERSION = "1.3.0";
@@ -110,7 +110,7 @@ namespace NinjaTrader.NinjaScript.AddOns
 		// Raíces habituales del desplegable de instrumentos.
 		private static readonly string[] InstrumentosConocidos = { "MNQ", "MES", "MYM", "M2K", "MGC", "MCL", "NQ", "ES", "YM", "RTY", "GC", "CL" };
 
-		// --- PALETA DASHBOARD v1.2.0: botones con gradiente (relieve + brillo) ---
+		// --- Botones con gradiente (relieve + brillo) ---
 		private static void EstiloBoton(Button b, Color c1, Color c2) {
 			var g = new LinearGradientBrush();
 			g.StartPoint = new Point(0, 0); g.EndPoint = new Point(0, 1);

@@ -61,7 +61,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         }
 
         // ----------------------------------------------------
-        // PANICO KILL-SWITCH (M-2): cierra todo 2026-06-01
+        // PANICO KILL-SWITCH: cierra todo
         // ----------------------------------------------------
 
         public void Panico()
@@ -130,7 +130,7 @@ namespace NinjaTrader.NinjaScript.AddOns
             }
             Log("PANICO sobre: " + string.Join(", ", accounts.Select(a => a.Name)));
 
-            // 2.5) Candado inter-replicador (go-live 2026-06-03, B1+B2):
+            // 2.5) Candado inter-replicador:
             //      ambos replicadores instalados son el MISMO binario => comparten
             //      GetType().Name; el candado lleva el GenId de esta carga. Decide quien APLANA y quien
             //      solo VIGILA, evitando doble panico, doble contador y Flatten
@@ -261,7 +261,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     {
                         if (soyAplanador)
                         {
-                            // El candado dura todo el trabajo (go-live 2026-06-03):
+                            // El candado dura todo el trabajo:
                             // se suelta en el finally SOLO si hubo plano confirmado;
                             // si no, el otro replicador sigue aniquilando.
                             try
@@ -391,7 +391,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                     {
                         // Volvemos a mirar el estado REAL en vez del contador: flatPasadas es diferencial —
                         // durante una reentrada se reinicia y queda <2 aunque ya no quede NADA abierto
-                        // (lo confundio 2026-06-03: se saltaba la alerta y declaraba "CONFIRMADO" flat).
+                        // (lo confundia: se saltaba la alerta y declaraba "CONFIRMADO" flat).
                         List<string> quedan = new List<string>();
                         foreach (Account accF in accounts)
                         {
@@ -535,7 +535,7 @@ namespace NinjaTrader.NinjaScript.AddOns
             catch (Exception ex) { Log("VigilarSinSL ERROR: " + ex.Message); }
         }
 
-        // Filtro de instrumentos (mayo-noche-5, 2026-06-17): parsear una lista
+        // Filtro de instrumentos: parsear una lista
         // separada por comas/espacios ("MES,MNQ" o "MES MNQ") a HashSet normalizado.
         // null/vacio -> null = sin restriccion (todos los instrumentos).
         internal static System.Collections.Generic.HashSet<string> ParseInstrumentos(string s)
@@ -560,7 +560,7 @@ namespace NinjaTrader.NinjaScript.AddOns
             return f.Contains(n);
         }
 
-        // ---- Licencia: validacion remota (mayo-noche-4) ----
+        // ---- Licencia: validacion remota ----
         // Cada arranque valida la clave contra el servidor central; solo si responde
         // "activa" arranca el replicador. Gracia 72h sin red con un sello local reciente
         // (asi un corte de internet no tira el replicador en produccion).
