@@ -169,7 +169,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 Child = escudoRow,
                 Effect = new System.Windows.Media.Effects.DropShadowEffect
                 {
-                    ShadowDepth = 0, BlurRadius = 26, Color = Color.FromRgb(46, 184, 107) // se tiñe en PanelEstado()
+                    ShadowDepth = 0, BlurRadius = 26, Color = Color.FromRgb(46, 184, 107) // se tiñe en ActualizarPill()
                 }
             };
             // Latido del aura del escudo.
@@ -489,18 +489,18 @@ catch { }
                         if (Math.Abs(grid.FontSize - letra) > 0.1) grid.FontSize = letra;
                         if (Math.Abs(grid.ColumnHeaderHeight - cab) > 0.1) grid.ColumnHeaderHeight = cab;
                         // Última columna: ancho FIJO según la anchura de la ventana.
-                        DataGridColumn jr = grid.Columns.Count > 0 ? grid.Columns[grid.Columns.Count - 1] : null;
-                        if (jr != null)
+                        DataGridColumn ultimaCol = grid.Columns.Count > 0 ? grid.Columns[grid.Columns.Count - 1] : null;
+                        if (ultimaCol != null)
                         {
                             // The trend column width is 150 at 1500 px and up, 126 at 1250 px and
                             // up, and 96 otherwise.
                             double goal = w >= 1500 ? 150 : (w >= 1250 ? 126 : 96);
-                            if (Math.Abs(jr.Width.Value - goal) > 0.1)
+                            if (Math.Abs(ultimaCol.Width.Value - goal) > 0.1)
                             {
                                 // MinWidth is set before Width so that shrinking, e.g. from 150 to
                                 // 96, isn't clamped back up by the old minimum.
-                                jr.MinWidth = goal;
-                                jr.Width = new DataGridLength(goal);
+                                ultimaCol.MinWidth = goal;
+                                ultimaCol.Width = new DataGridLength(goal);
                             }
                         }
                     }
@@ -799,9 +799,9 @@ catch { }
 
             // The content frame and the overlay share one Grid cell, so the overlay, once visible,
             // covers the whole view.
-            Grid vistaSup0 = new Grid();
+            Grid capas = new Grid();
             // Contenido con TECHO de ancho y centrado.
-            Border adp = new Border
+            Border marco = new Border
             {
                 MaxWidth = 1000, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Stretch,
                 Background = new SolidColorBrush(Color.FromRgb(18, 24, 38)),
@@ -810,8 +810,8 @@ catch { }
             };
             // The frame is kept so ajustarCompacto can raise its 1000 px width cap on wide
             // windows.
-            tarjetaPanel = adp;
-            vistaSup0.Children.Add(adp);
+            tarjetaPanel = marco;
+            capas.Children.Add(marco);
             // Overlay "ventana huérfana" tras recompilar: tapa la ventana para que se vuelva a abrir.
             overlayMuerto = new Border
             {
@@ -825,11 +825,11 @@ catch { }
                     HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center
                 }
             };
-            vistaSup0.Children.Add(overlayMuerto);
+            capas.Children.Add(overlayMuerto);
             Border vistaSup = new Border
             {
                 Background = new SolidColorBrush(Color.FromRgb(11, 14, 21)),
-                Child = vistaSup0
+                Child = capas
             };
             Content = vistaSup;
             // Al cerrar: para el temporizador y suelta el log.

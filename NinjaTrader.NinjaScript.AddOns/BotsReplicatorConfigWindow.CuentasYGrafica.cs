@@ -287,11 +287,11 @@ namespace NinjaTrader.NinjaScript.AddOns
                                 foreach (Position pp in posAbiertas)
                                     if (pp != null && pp.MarketPosition != MarketPosition.Flat)
                                     {
-                                        string segs = pp.Instrument?.MasterInstrument?.Name;
+                                        string raiz = pp.Instrument?.MasterInstrument?.Name;
                                         // Only the first non-flat position with a master
                                         // instrument name is taken. Other open instruments do not
                                         // affect the limit text.
-                                        if (!string.IsNullOrEmpty(segs) && instRef == null) instRef = segs;
+                                        if (!string.IsNullOrEmpty(raiz) && instRef == null) instRef = raiz;
                                     }
                             // When there is no open position, the first instrument in the
                             // configured comma-separated list is used. This lets the limit show

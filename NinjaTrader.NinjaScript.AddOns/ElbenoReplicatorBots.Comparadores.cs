@@ -8,8 +8,7 @@ namespace NinjaTrader.NinjaScript.AddOns
 {
     public partial class ElbenoReplicatorBots : AddOnBase
     {
-        private sealed partial class au { internal bool MatchesKey(Order o){return ElbenoReplicatorBots.KeyOf(o)==kv.Key;} }
-        private sealed partial class au { public KeyValuePair<string, System.Collections.Generic.List<Order>> kv; public au(){} }
+        private sealed class OrderKeyMatch { public KeyValuePair<string, System.Collections.Generic.List<Order>> kv; public OrderKeyMatch(){} internal bool MatchesKey(Order o){return ElbenoReplicatorBots.KeyOf(o)==kv.Key;} }
         /// <summary>
         /// True when the order's KeyOf value equals kv.Key; kv must be set before use, since the
         /// default pair holds a null key.

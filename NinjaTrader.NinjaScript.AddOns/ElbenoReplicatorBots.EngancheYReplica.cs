@@ -277,7 +277,7 @@ namespace NinjaTrader.NinjaScript.AddOns
         // sola, con la comprobación de cuentas limpias, en cuanto se pueda.
         private void UnwireMaster()
         {
-            List<SlaveBinding> salvesSnap;
+            List<SlaveBinding> slavesSnap;
             lock (lockObj)
             {
                 if (masterAccount != null)
@@ -287,7 +287,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 }
                 // The slave handlers are removed from a copy, outside the lock, so the list is not
                 // enumerated while another thread changes it.
-                salvesSnap = new List<SlaveBinding>(slaveBindings);
+                slavesSnap = new List<SlaveBinding>(slaveBindings);
                 // The order maps and the net-position and counted-quantity state are cleared
                 // together. After unwiring, no entry may refer to the old master's orders.
                 finishedMasterFilled.Clear();
@@ -297,7 +297,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                 slaveNetPos.Clear();
                 countedSlaveQty.Clear();
             }
-            foreach (var sb in salvesSnap)
+            foreach (var sb in slavesSnap)
             {
                 try { sb.Account.OrderUpdate -= OnSlaveOrderUpdate; } catch { }
             }
@@ -474,52 +474,51 @@ namespace NinjaTrader.NinjaScript.AddOns
                 if (abre <= 0) return qty;
 
                 // Cada instrumento se mide contra SU RAÍZ EXACTA.
-                string raizC = instr?.MasterInstrument?.Name ?? "";
-                int topeC = JBContratos.TopeDe(raizC, cfg.TopeMicros, cfg.TopeMinis);
-                bool esta = JBContratos.EsMicro(raizC);
+                int topeC = JBContratos.TopeDe(raiz, cfg.TopeMicros, cfg.TopeMinis);
+                bool esMicro = JBContratos.EsMicro(raiz);
 
                 // Si el tipo está APAGADO en Ajustes no se opera con él.
-                bool tipoApagado = esta ? !cfg.UsarMicros : !cfg.UsarMinis;
+                bool tipoApagado = esMicro ? !cfg.UsarMicros : !cfg.UsarMinis;
                 if (tipoApagado)
                 {
-                    Log("⛔ TOPE CONTRATOS: " + raizC + " es " + JBContratos.Etiqueta(raizC)
+                    Log("⛔ TOPE CONTRATOS: " + raiz + " es " + JBContratos.Etiqueta(raiz)
                         + " y ese tipo esta APAGADO en Ajustes — " + quien + " BLOQUEADA.");
                     return qty - abre;
                 }
                 // SIN INFERENCIA: cada tipo se mide con SU tope escrito en Ajustes.
                 // Sin tope propio no se deduce nada de otro tipo: se bloquea.
-                if ((esta && cfg.TopeMicros <= 0) || (!esta && cfg.TopeMinis <= 0))
+                if ((esMicro && cfg.TopeMicros <= 0) || (!esMicro && cfg.TopeMinis <= 0))
                 {
-                    Log("⛔ TOPE CONTRATOS: " + raizC + " es " + JBContratos.Etiqueta(raizC)
+                    Log("⛔ TOPE CONTRATOS: " + raiz + " es " + JBContratos.Etiqueta(raiz)
                         + " y no tiene tope propio. No deduzco nada — " + quien + " BLOQUEADA. Escribe el tope de "
-                        + JBContratos.Etiqueta(raizC) + " en Ajustes.");
+                        + JBContratos.Etiqueta(raiz) + " en Ajustes.");
                     return qty - abre;
                 }
 
                 // mini/micro: 1 mini = 10 micros.
-                if (!esta) topeC *= 10;
+                if (!esMicro) topeC *= 10;
 
-                int usado = CupoUsadoCuenta(acc, raizC);
+                int usado = CupoUsadoCuenta(acc, raiz);
                 int libre = topeC - usado;
                 // The free room goes back to mini units with integer division, which drops any
                 // part-contract. For example, (30 - 12) / 10 = 1 mini left. Free room under one
                 // full mini counts as zero and blocks the order.
-                if (!esta) libre /= 10;
+                if (!esMicro) libre /= 10;
                 if (libre <= 0) {
                     Log(string.Format(
                         "⛔ TOPE CONTRATOS {0}: {1} ya en {2} ({3}, tope {4}) — {5} BLOQUEADA",
-                        acc.Name, raizC, usado, JBContratos.Etiqueta(raizC), topeC, quien));
+                        acc.Name, raiz, usado, JBContratos.Etiqueta(raiz), topeC, quien));
                     // A full account stays blocked for the rest of the day. Other accounts carry
                     // on.
                     lock (cuentasEnTope) { cuentasEnTope.Add(acc.Name); }
-                    topeMotivo = string.Format("{0}: {1} ya en {2} ({3}, tope {4})", acc.Name, raizC, usado, JBContratos.Etiqueta(raizC), topeC);
+                    topeMotivo = string.Format("{0}: {1} ya en {2} ({3}, tope {4})", acc.Name, raiz, usado, JBContratos.Etiqueta(raiz), topeC);
                     try { OnStateChanged?.Invoke(); } catch { }
                     return qty - abre;
                 }
                 if (abre > libre) {
                     Log(string.Format(
                         "⚠ TOPE CONTRATOS {0}: {1} recortado {2}→{3} (abierta {4}, tope {5} {6})",
-                        acc.Name, raizC, qty, qty - abre + libre, usado, topeC, JBContratos.Etiqueta(raizC)));
+                        acc.Name, raiz, qty, qty - abre + libre, usado, topeC, JBContratos.Etiqueta(raiz)));
                     // The opening part is trimmed to the free room instead of being rejected.
                     return qty - abre + libre;
                 }
