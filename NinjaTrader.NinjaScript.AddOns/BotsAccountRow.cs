@@ -120,7 +120,7 @@ namespace NinjaTrader.NinjaScript.AddOns
             {
                 // With one sample, span - 1 is 0, so the divisor is held at 1 and x is 0. With 60
                 // samples the step is 64/59.
-                double x = (i - ini) * W / (double)Math.Max(1, span - 1);
+                double x = (i - ini) * W / Math.Max(1, span - 1);
                 // Y is inverted for screen space: the maximum maps to 2 and the minimum to 16.
                 double y = H - (Historial[i].Value - mn) / (mx - mn) * (H - 2);
                 pc.Add(new System.Windows.Point(x, y));

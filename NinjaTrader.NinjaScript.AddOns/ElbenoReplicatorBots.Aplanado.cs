@@ -147,7 +147,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                                 // quantity, no visible close and no fill in the last 25s. For
                                 // example, an unchanged position 31s after the last send, with
                                 // nothing working and no recent fill, gets one more close.
-                                if (segs >= 30 && !cierreVisible && !fillsRecientes)
+                                if (segs >= ESPERA_ESTANCADO_SEG && !cierreVisible && !fillsRecientes)
                                 {
                                     enviarFlatten = true;
                                     cicloCierre[k] = new object[] { qty, DateTime.Now, dirActual };
@@ -172,7 +172,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                             OrderAction acCierre = dirActual == MarketPosition.Long ? OrderAction.Sell : OrderAction.BuyToCover;
                             Order panicOrder = acc.CreateOrder(instr, acCierre, OrderType.Market,
                                 OrderEntry.Manual, TimeInForce.Day, qty, 0, 0, string.Empty,
-                                "JBOTS_PANIC_" + (instr.MasterInstrument?.Name ?? "X"),
+                                TAG_PREFIX + "PANIC_" + (instr.MasterInstrument?.Name ?? "X"),
                                 Core.Globals.MaxDate, null);
                             acc.Submit(new[] { panicOrder });
                             Log(string.Format("PANICO {0}: cierre directo {1} {2} {3} (camino rapido, firma PANIC) {4}",

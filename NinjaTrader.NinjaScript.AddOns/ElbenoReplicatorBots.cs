@@ -630,22 +630,15 @@ namespace NinjaTrader.NinjaScript.AddOns
 
                 if (!esMaster)
                 {
-                    object bLock = lockObj;
-                    bool bLockTaken = false;
-                    try
+                    // The slave list is read under lockObj, so it cannot change while it is
+                    // searched for the matching binding.
+                    lock (lockObj)
                     {
-                        // The slave list is read under lockObj, so it cannot change while it is
-                        // searched for the matching binding.
-                        Monitor.Enter(bLock, ref bLockTaken);
                         foreach (var sb in slaveBindings)
                         {
                             if (sb.Account != null && sb.Account.Connection != null && sender == sb.Account.Connection)
                             { slTrigger = sb; break; }
                         }
-                    }
-                    finally
-                    {
-                        if (bLockTaken) Monitor.Exit(bLock);
                     }
                 }
                 if (!esMaster && slTrigger == null) return;
@@ -658,11 +651,8 @@ namespace NinjaTrader.NinjaScript.AddOns
 
                     if (wired)
                     {
-                        object sLock = lockObj;
-                        bool sLockTaken = false;
-                        try
+                        lock (lockObj)
                         {
-                            Monitor.Enter(sLock, ref sLockTaken);
                             // wired is checked again under the lock because an unwire may have run
                             // between the first check and taking the lock.
                             if (masterAccount != null && wired)
@@ -681,10 +671,6 @@ namespace NinjaTrader.NinjaScript.AddOns
                                 }
                                 catch (Exception ex) { Log("CONN re-arm ERROR: " + ex.Message); }
                             }
-                        }
-                        finally
-                        {
-                            if (sLockTaken) Monitor.Exit(sLock);
                         }
                         if (OnStateChanged != null) OnStateChanged();
                     }
