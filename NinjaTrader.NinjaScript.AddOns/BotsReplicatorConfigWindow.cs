@@ -290,8 +290,8 @@ namespace NinjaTrader.NinjaScript.AddOns
                 // robot: antena + cabeza + ojos + detalle
                 var ant = new System.Windows.Shapes.Rectangle { Width = 2, Height = 4, Fill = new SolidColorBrush(Color.FromRgb(0xD9, 0x53, 0x4F)) };
                 P(ant, 9, 1.5);
-                var bo = new System.Windows.Shapes.Ellipse { Width = 3.5, Height = 3.5, Fill = new SolidColorBrush(Color.FromRgb(0xD9, 0x53, 0x4F)) };
-                P(bo, 8.25, 0);
+                var bola = new System.Windows.Shapes.Ellipse { Width = 3.5, Height = 3.5, Fill = new SolidColorBrush(Color.FromRgb(0xD9, 0x53, 0x4F)) };
+                P(bola, 8.25, 0);
                 var head = new System.Windows.Shapes.Rectangle { Width = 16, Height = 12.5, RadiusX = 3.5, RadiusY = 3.5,
                     Fill = Brushes.White, Stroke = new SolidColorBrush(Color.FromRgb(0xD9, 0x53, 0x4F)), StrokeThickness = 1.6 };
                 P(head, 2, 6);
@@ -299,9 +299,9 @@ namespace NinjaTrader.NinjaScript.AddOns
                 P(o1, 5.6, 9.4);
                 var o2 = new System.Windows.Shapes.Ellipse { Width = 3.4, Height = 3.4, Fill = new SolidColorBrush(Color.FromRgb(0x1F, 0x7A, 0xE0)) };
                 P(o2, 11.2, 9.4);
-                var bo2 = new System.Windows.Shapes.Rectangle { Width = 6.5, Height = 1.6, RadiusX = 0.8, RadiusY = 0.8,
+                var boca = new System.Windows.Shapes.Rectangle { Width = 6.5, Height = 1.6, RadiusX = 0.8, RadiusY = 0.8,
                     Fill = new SolidColorBrush(Color.FromRgb(0x9A, 0xA4, 0xB5)) };
-                P(bo2, 6.75, 14.6);
+                P(boca, 6.75, 14.6);
             }
             else if (ico.Contains("💼"))
             {

@@ -366,7 +366,7 @@ namespace NinjaTrader.NinjaScript.AddOns
 
                 // 2·La master del manual es mi ESCLAVA, o yo soy esclava del manual
                 //   = cadena de réplicas de réplicas (bucle).
-                var manSlavesC = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                var manSlaves = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 object sv;
                 if (d.TryGetValue("Slaves", out sv) && sv is System.Collections.IEnumerable)
                 {
@@ -375,12 +375,12 @@ namespace NinjaTrader.NinjaScript.AddOns
                         var sd = se as IDictionary<string, object>;
                         object nv;
                         if (sd != null && sd.TryGetValue("Name", out nv) && nv is string)
-                            manSlavesC.Add((string)nv);
+                            manSlaves.Add((string)nv);
                     }
                 }
                 // Only the first conflict found is reported. Later checks run only while motivo is
                 // still null.
-                if (motivo == null && manSlavesC.Contains(config.Master))
+                if (motivo == null && manSlaves.Contains(config.Master))
                     motivo = "mi master '" + config.Master + "' es esclava del manual";
                 if (motivo == null)
                 {

@@ -345,7 +345,7 @@ namespace NinjaTrader.NinjaScript.AddOns
                                 {
                                     quedaAlgo = true;
                                     bool progreso = HayProgresoDeCierre(acct, actPositions);
-                                    if ((cierreVuelo || progreso))
+                                    if (cierreVuelo || progreso)
                                     {
                                         // Cierre en vuelo o posicion bajando: no se encola
                                         // otro Flatten encima, solo se avisa cada 30s.
